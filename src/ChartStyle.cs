@@ -568,14 +568,16 @@ namespace LANNOLOR.Chart.TimeSeries
 
             TimeSeriesXAxis.Assign(style.TimeSeriesXAxis);
 
+            // The source's labels are taken first, so a style assigned to itself keeps its labels.
             // Labels are removed one at a time from a copy of the list, so each removal raises a
             // Remove event and the loop never changes the collection it is enumerating.
+            var labels = style.TimeSeriesLabelCollection.ToList();
             foreach (var timeSeriesLabel in new List<TimeSeriesLabel>(TimeSeriesLabelCollection))
             {
                 TimeSeriesLabelCollection.Remove(timeSeriesLabel);
             }
             TimeSeriesLabelCollection.Clear();
-            foreach (TimeSeriesLabel timeSeriesLabel in style.TimeSeriesLabelCollection)
+            foreach (TimeSeriesLabel timeSeriesLabel in labels)
             {
                 // The source's label objects are added as they are, so both styles then share the
                 // same label instances.

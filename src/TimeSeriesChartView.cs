@@ -28,6 +28,19 @@ namespace LANNOLOR.Chart.TimeSeries
             // hidden, so it appears only when Properties is clicked.
             dockPanel1.Dock = DockingStyle.Float;
             dockPanel1.Visibility = DockVisibility.Hidden;
+
+            // The panel edits the chart's own style through a presenter the chart listens to.
+            var stylePresenter = new TimeSeriesStylePresenter
+            {
+                ParentChart = chartControl1,
+                ChartStyle = chartControl1.TimeSeriesChartStyle,
+                TimeSeriesChartStyle = chartControl1.TimeSeriesChartStyle
+            };
+            chartControl1.AssignPropertyChangedEvents(stylePresenter);
+            propertyControl1.StylePresenter = stylePresenter;
+            chartControl1.TimeSeriesChartStyle.TimeSeriesStyleCollection.CollectionChanged += TimeSeriesStyleCollection_CollectionChanged;
+            dockPanel1.DockChanged += DockPanel1_DockChanged;
+            dockPanel1.SizeChanged += DockPanel1_SizeChanged;
         }
 
         public ChartTimeSeries ChartTimeSeries
@@ -79,13 +92,13 @@ namespace LANNOLOR.Chart.TimeSeries
             if (chartControl1.Chart.Series.Count > 0)
             {
                 Steema.TeeChart.ZoomSnapshot minMaxValues = ChartTimeSeries.GetDataMinMaxSnapshot();
-                // The snapshot holds pairs: [0]/[1] are Y1 min/max, [2]/[3] are X min/max and
-                // [4]/[5] are Y2 min/max.
-                double xMindouble = minMaxValues.AxesMinMax[2];
+                // The snapshot holds min/max pairs for the Left, Top, Right and Bottom axes: [0]/[1]
+                // are Y1, [4]/[5] are Y2 and [6]/[7] are the time axis.
+                double xMindouble = minMaxValues.AxesMinMax[6];
                 // A minimum still at double.MaxValue, or a maximum at double.MinValue, means no X
                 // value was found. The interval then falls back to today through tomorrow.
                 this.chartControl1.TimeSeriesChartStyle.TimeSeriesXAxis.IntervalFrom = xMindouble < double.MaxValue ? System.DateTime.FromOADate(xMindouble) : System.DateTime.Now.Date;
-                double xMaxdouble = minMaxValues.AxesMinMax[3];
+                double xMaxdouble = minMaxValues.AxesMinMax[7];
                 this.chartControl1.TimeSeriesChartStyle.TimeSeriesXAxis.IntervalTo = xMaxdouble > double.MinValue? System.DateTime.FromOADate(xMaxdouble) : System.DateTime.Now.Date.AddDays(1);
                 // YAxisList needs two entries; the TimeSeriesChartStyle constructor adds Y1 and
                 // Y2.
