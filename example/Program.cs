@@ -39,6 +39,7 @@ namespace Example
                     var appearance = new StyleAppearance { Name = data.Name, Title = data.Name, Visible = true, Width = 2, DrawingIndex = toc.StyleAppeareanceList.Count + 1 };
                     toc.StyleAppeareanceList.Add(appearance);
                     view.ChartTimeSeries.PlotTimeSeries(data, appearance.AsTimeSeriesStyle());
+                    appearance.Assign(view.ChartTimeSeries.GetTimeSeriesStyle(data));
                 }
             }
             toc.UpdateContent();

@@ -702,17 +702,18 @@ namespace DevExpress.XtraEditors
         }
 
         /// <summary>Index of the chosen item, or -1; items may share a value.</summary>
-        public int SelectedIndex { get { return _index; } set { Select(value); } }
+        public int SelectedIndex { get { return _index; } set { Select(value, false); } }
 
-        // Raises SelectedIndexChanged whenever the index really changes.
-        private void Select(int i)
+        // A user's click raises SelectedIndexChanged when the index really changes; a set from
+        // code only shows the value.
+        private void Select(int i, bool raise = false)
         {
             if (i >= Properties.Items.Count) i = -1;
             if (i == _index) return;
             _index = i;
             if (i >= 0) SetValue(Properties.Items[i].Value, false);
             ShowValue();
-            Properties.RaiseSelectedIndexChanged(this);
+            if (raise) Properties.RaiseSelectedIndexChanged(this);
         }
 
         protected override void OnPropertiesChanged()
@@ -722,7 +723,7 @@ namespace DevExpress.XtraEditors
             foreach (var item in Properties.Items)
             {
                 var b = new RadioButton { Text = item.Description, Tag = item, AutoCheck = false };
-                b.Click += (s, e) => { if (!Item.ReadOnly) Select(_buttons.IndexOf((RadioButton)s)); };
+                b.Click += (s, e) => { if (!Item.ReadOnly) Select(_buttons.IndexOf((RadioButton)s), true); };
                 _buttons.Add(b);
                 Controls.Add(b);
             }

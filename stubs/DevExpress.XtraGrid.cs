@@ -227,7 +227,8 @@ namespace DevExpress.Utils
             Grid.ClearSelection();
             if (index >= 0 && Grid.Columns.Count > 0)
             {
-                Grid.CurrentCell = Grid.Rows[index].Cells[0];
+                // Mono's grid cannot move its current cell while it is hidden (on a closed tab).
+                if (Grid.Visible) Grid.CurrentCell = Grid.Rows[index].Cells[0];
                 Grid.Rows[index].Selected = true;
             }
             _filling = false;
