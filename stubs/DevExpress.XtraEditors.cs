@@ -1,6 +1,7 @@
 // Stand-in for the WinForms controls of the DevExpress.* namespaces (editors), written from this
 // project's callers. Each editor is built on its WinForms counterpart; value-changed events fire
-// whenever the value really changes, from code or from the user.
+// whenever the value really changes, from code or from the user (the radio group's index change
+// only from the user's click).
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
