@@ -338,6 +338,7 @@ namespace LANNOLOR.Chart.TimeSeries
       sw.Start();
       // let's see if we have the current time series line
       var tsLine = FindTsLine(data);
+      TimeSeriesStyle oldStyle = null;
 
       // Series are matched by data equality via Tag. A re-plot reuses and clears the line, so its
       // position in the series list is kept.
@@ -349,6 +350,8 @@ namespace LANNOLOR.Chart.TimeSeries
       else
       {
         tsLine.Clear();
+        // The re-plotted line keeps one style: the new one takes the old one's place below.
+        oldStyle = TimeSeriesChartStyle.TimeSeriesStyleCollection.FirstOrDefault(s => s.Name == tsLine.Name);
       }
 
       if (style == null)
@@ -370,8 +373,16 @@ namespace LANNOLOR.Chart.TimeSeries
       tsLine.RefreshStyle();
 
       //store drawing index and add the style to the internal list
-      style.DrawingIndex = (Chart.Series.Count - 1);
-      TimeSeriesChartStyle.TimeSeriesStyleCollection.Add(style);
+      if (oldStyle == null)
+      {
+        style.DrawingIndex = (Chart.Series.Count - 1);
+        TimeSeriesChartStyle.TimeSeriesStyleCollection.Add(style);
+      }
+      else
+      {
+        style.DrawingIndex = oldStyle.DrawingIndex;
+        TimeSeriesChartStyle.TimeSeriesStyleCollection[TimeSeriesChartStyle.TimeSeriesStyleCollection.IndexOf(oldStyle)] = style;
+      }
 
       Chart.AutoRepaint = true;
       sw.Stop();
@@ -404,6 +415,8 @@ namespace LANNOLOR.Chart.TimeSeries
       {
         Chart.Series.Remove(tsLine);
         tsLine.Dispose();
+        // The line's style goes with it, so the axis titles and the style list follow.
+        TimeSeriesChartStyle.TimeSeriesStyleCollection.Remove(TimeSeriesChartStyle.TimeSeriesStyleCollection.FirstOrDefault(s => s.Name == tsLine.Name));
       }
     }
 
@@ -1221,7 +1234,9 @@ namespace LANNOLOR.Chart.TimeSeries
         // must not be modified.
         var cultureToUse = (CultureInfo)CultureInfo.CurrentCulture.Clone();
         DateTime result;
-        if (DateTime.TryParse(date, CultureInfo.CurrentCulture, DateTimeStyles.None, out result)) // formats the date
+        // The label is read in the style's own date format first, so day and month keep their places.
+        if (DateTime.TryParseExact(date, _timeSeriesChartStyle.TimeSeriesXAxis.LabelFormatDate, CultureInfo.CurrentCulture, DateTimeStyles.None, out result) ||
+            DateTime.TryParse(date, CultureInfo.CurrentCulture, DateTimeStyles.None, out result)) // formats the date
         {
           // In a custom format "/" means the culture date separator. Setting the separator to "/"
           // makes the output show a literal slash when the user's format uses one.

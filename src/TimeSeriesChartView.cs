@@ -110,11 +110,11 @@ namespace LANNOLOR.Chart.TimeSeries
         }
 
         /// <summary>
-        /// The panel is hidden once the last series style is removed.
+        /// The panel is hidden once the last series style is removed, or the styles are cleared.
         /// </summary>
         private void TimeSeriesStyleCollection_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
-            if (e.Action == NotifyCollectionChangedAction.Remove)
+            if (e.Action == NotifyCollectionChangedAction.Remove || e.Action == NotifyCollectionChangedAction.Reset)
             {
                 if(chartControl1.TimeSeriesChartStyle.TimeSeriesStyleCollection.Count == 0)
                     dockPanel1.Hide();
