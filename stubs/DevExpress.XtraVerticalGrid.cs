@@ -378,14 +378,16 @@ namespace DevExpress.XtraVerticalGrid
         {
             object value;
             string error = null;
-            try { value = Parse(input, row.ValueType); }
+            // An emptied number cell reaches the validation as "" and is then set as the type's zero.
+            bool empty = "".Equals(input) && row.ValueType.IsValueType;
+            try { value = empty ? input : Parse(input, row.ValueType); }
             catch (Exception ex) { value = null; error = ex.Message; }
             if (error == null)
             {
                 var a = new BaseContainerValidateEditorEventArgs(value);
                 ValidatingEditor?.Invoke(this, a);
                 if (!a.Valid) error = a.ErrorText ?? "Invalid value";
-                value = a.Value;
+                value = empty && "".Equals(a.Value) ? Activator.CreateInstance(row.ValueType) : a.Value;
             }
             _grid.Rows[gridRow].ErrorText = error ?? "";
             if (error != null) return false;
