@@ -190,8 +190,6 @@ namespace DevExpress.Utils
         protected virtual void OnRecordsChanged() { }
         /// <summary>Whether a list that gains its first rows focuses the first one.</summary>
         protected virtual bool AutoFocusFirst { get { return false; } }
-        /// <summary>True while focus changes raise no event.</summary>
-        protected bool Silent;
 
         private void FillRows()
         {
@@ -232,7 +230,7 @@ namespace DevExpress.Utils
                 Grid.Rows[index].Selected = true;
             }
             _filling = false;
-            if (raise && !Silent && (old != index || previous != (index >= 0 ? Records[index] : null))) OnFocusChanged(old, previous, index);
+            if (raise && (old != index || previous != (index >= 0 ? Records[index] : null))) OnFocusChanged(old, previous, index);
         }
 
         /// <summary>Raises the control's focus event.</summary>
@@ -386,7 +384,7 @@ namespace DevExpress.XtraGrid
         /// <summary>Stored only.</summary>
         public object MenuManager { get; set; }
 
-        /// <summary>The bound list; the first row is focused without an event.</summary>
+        /// <summary>The bound list; its first row gets the focus, which raises FocusedRowChanged.</summary>
         public object DataSource
         {
             get { return _dataSource; }
@@ -394,9 +392,7 @@ namespace DevExpress.XtraGrid
             {
                 _dataSource = value;
                 FocusedIndex = -1;
-                Silent = true;
                 Bind(value as IList);
-                Silent = false;
             }
         }
 
