@@ -8,6 +8,7 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using LANNOLOR.Chart.TimeSeries;
 using LANNOLOR.Chart.TOC;
+using LANNOLOR.Chart.TOC.Interface;
 
 namespace Example
 {
@@ -25,6 +26,7 @@ namespace Example
             var toc = new TableOfContent { Dock = DockStyle.Left, Width = 260 };
             var panel = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 1, RowCount = args.Length };
             var views = new List<TimeSeriesChartView>();
+            var plotted = new List<Tuple<ChartTimeSeries, TimeSeriesData>>();
             foreach (var file in args)
             {
                 panel.RowStyles.Add(new RowStyle(SizeType.Percent, 100f / args.Length));
@@ -40,9 +42,18 @@ namespace Example
                     toc.StyleAppeareanceList.Add(appearance);
                     view.ChartTimeSeries.PlotTimeSeries(data, appearance.AsTimeSeriesStyle());
                     appearance.Assign(view.ChartTimeSeries.GetTimeSeriesStyle(data));
+                    plotted.Add(Tuple.Create(view.ChartTimeSeries, data));
                 }
             }
             toc.UpdateContent();
+            // A series deleted in the contents leaves its chart too.
+            toc.OnAppearanceChanged += (s, e) =>
+            {
+                var appearance = s as IStyleAppearance;
+                if (e.Trigger != Trigger.DeleteSeries || appearance == null) return;
+                foreach (var p in plotted.Where(p => p.Item2.Name == appearance.Name))
+                    p.Item1.RemoveTimeSeries(p.Item2);
+            };
             var menu = new MenuStrip();
             menu.Items.Add("Properties", null, (s, e) => { if (views.Any()) views[0].TsmiProperties_Click(s, e); });
             form.Controls.Add(panel);
