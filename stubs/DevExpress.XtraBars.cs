@@ -12,18 +12,12 @@ using System.Windows.Forms;
 namespace DevExpress.XtraBars
 {
     /// <summary>Side a bar docks to.</summary>
-    public enum BarDockStyle { None, Left, Top, Right, Bottom, Standalone }
+    public enum BarDockStyle { Left, Top, Right, Bottom }
     /// <summary>Sides a bar may dock to (stored only).</summary>
-    [Flags] public enum BarCanDockStyle { Floating = 1, Left = 2, Top = 4, Right = 8, Bottom = 16, Standalone = 32, All = 63 }
+    [Flags] public enum BarCanDockStyle { Top = 4 }
 
     /// <summary>Arguments of a click on a bar item.</summary>
-    public class ItemClickEventArgs : EventArgs
-    {
-        /// <summary>Creates the arguments.</summary>
-        public ItemClickEventArgs(BarItem item) { Item = item; }
-        /// <summary>The clicked item.</summary>
-        public BarItem Item { get; private set; }
-    }
+    public class ItemClickEventArgs : EventArgs { }
     public delegate void ItemClickEventHandler(object sender, ItemClickEventArgs e);
 
     /// <summary>A command shown as a button on the bars that link it.</summary>
@@ -45,7 +39,7 @@ namespace DevExpress.XtraBars
         public string Name { get; set; }
         /// <summary>Whether the item can be clicked; a disabled item is greyed.</summary>
         public bool Enabled { get { return _enabled; } set { _enabled = value; foreach (var b in Buttons) b.Enabled = value; } }
-        internal void PerformClick() { if (_enabled) ItemClick?.Invoke(this, new ItemClickEventArgs(this)); }
+        internal void PerformClick() { if (_enabled) ItemClick?.Invoke(this, new ItemClickEventArgs()); }
     }
 
     /// <summary>A button item.</summary>
@@ -192,9 +186,9 @@ namespace DevExpress.XtraBars
 namespace DevExpress.XtraBars.Docking
 {
     /// <summary>Where a dock panel sits.</summary>
-    public enum DockingStyle { Float, Top, Bottom, Left, Right, Fill }
+    public enum DockingStyle { Float, Top, Bottom, Left, Right }
     /// <summary>Whether a dock panel is shown.</summary>
-    public enum DockVisibility { Visible, Hidden, AutoHide }
+    public enum DockVisibility { Visible, Hidden }
 
     /// <summary>Knows the form the dock panels belong to.</summary>
     public class DockManager : Component, ISupportInitialize
@@ -316,7 +310,7 @@ namespace DevExpress.XtraBars.Docking
                     if (home != null && Parent != home) home.Controls.Add(this);
                     if (_float != null) _float.Hide();
                     base.Dock = _dock == DockingStyle.Top ? DockStyle.Top : _dock == DockingStyle.Bottom ? DockStyle.Bottom
-                        : _dock == DockingStyle.Left ? DockStyle.Left : _dock == DockingStyle.Right ? DockStyle.Right : DockStyle.Fill;
+                        : _dock == DockingStyle.Left ? DockStyle.Left : DockStyle.Right;
                 }
             }
             finally { _applying = false; }

@@ -17,14 +17,14 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.Utils
 {
-    /// <summary>A three-state boolean.</summary>
-    public enum DefaultBoolean { True, False, Default }
+    /// <summary>A boolean option.</summary>
+    public enum DefaultBoolean { True, False }
 }
 
 namespace DevExpress.XtraEditors.Mask
 {
     /// <summary>Kind of input mask.</summary>
-    public enum MaskType { None, Numeric, DateTime, DateTimeAdvancingCaret, RegEx, Simple, Regular, Custom }
+    public enum MaskType { None, Numeric, DateTime, RegEx }
 
     /// <summary>Mask settings; used only to format the shown value (no mask engine).</summary>
     public class MaskProperties
@@ -61,21 +61,19 @@ namespace DevExpress.XtraEditors.Mask
 namespace DevExpress.XtraEditors.Controls
 {
     /// <summary>Border styles of panels and groups.</summary>
-    public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
+    public enum BorderStyles { Default, NoBorder }
     /// <summary>Predefined kinds of editor buttons.</summary>
-    public enum ButtonPredefines { Ellipsis, Combo, Glyph }
+    public enum ButtonPredefines { Combo }
     /// <summary>Whether text can be typed into an editor.</summary>
-    public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
+    public enum TextEditStyles { DisableTextEditor }
 
     /// <summary>A button of a button editor.</summary>
     public class EditorButton
     {
-        /// <summary>Creates an ellipsis button.</summary>
-        public EditorButton() : this(ButtonPredefines.Ellipsis) { }
-        /// <summary>Creates a button of the given kind.</summary>
-        public EditorButton(ButtonPredefines kind) { Kind = kind; }
-        /// <summary>Kind of button.</summary>
-        public ButtonPredefines Kind { get; set; }
+        /// <summary>Creates a button.</summary>
+        public EditorButton() { }
+        /// <summary>Creates a button of the given kind (all kinds look alike here).</summary>
+        public EditorButton(ButtonPredefines kind) { }
     }
 
     /// <summary>The buttons of a button editor.</summary>
@@ -121,22 +119,14 @@ namespace DevExpress.XtraEditors.Controls
     }
 
     /// <summary>Arguments of a pressed editor button.</summary>
-    public class ButtonPressedEventArgs : EventArgs
-    {
-        /// <summary>Creates the arguments.</summary>
-        public ButtonPressedEventArgs(EditorButton button) { Button = button; }
-        /// <summary>The pressed button.</summary>
-        public EditorButton Button { get; private set; }
-    }
+    public class ButtonPressedEventArgs : EventArgs { }
     public delegate void ButtonPressedEventHandler(object sender, ButtonPressedEventArgs e);
 
     /// <summary>Arguments of a value about to change; Cancel keeps the old value.</summary>
     public class ChangingEventArgs : CancelEventArgs
     {
         /// <summary>Creates the arguments.</summary>
-        public ChangingEventArgs(object oldValue, object newValue) { OldValue = oldValue; NewValue = newValue; }
-        /// <summary>Value before the change.</summary>
-        public object OldValue { get; private set; }
+        public ChangingEventArgs(object newValue) { NewValue = newValue; }
         /// <summary>Proposed value.</summary>
         public object NewValue { get; set; }
     }
@@ -327,7 +317,7 @@ namespace DevExpress.XtraEditors.Repository
 namespace DevExpress.XtraEditors
 {
     /// <summary>Where a button image sits.</summary>
-    public enum ImageLocation { Default, TopCenter, TopLeft, TopRight, MiddleCenter, MiddleLeft, MiddleRight, BottomCenter, BottomLeft, BottomRight }
+    public enum ImageLocation { MiddleCenter }
 
     /// <summary>Base of the editors: a panel holding the WinForms control that shows the value.</summary>
     public class BaseEdit : Panel
@@ -362,7 +352,7 @@ namespace DevExpress.XtraEditors
         internal bool SetValue(object value, bool fromUser)
         {
             if (Equals(value, _value)) return false;
-            var c = new ChangingEventArgs(_value, value);
+            var c = new ChangingEventArgs(value);
             EditValueChanging?.Invoke(this, c);
             if (c.Cancel) { ShowValue(); return false; }
             _value = value;
@@ -448,8 +438,7 @@ namespace DevExpress.XtraEditors
             Controls.Add(_button);
             _button.Click += (s, e) =>
             {
-                var b = Properties.Buttons.Count > 0 ? Properties.Buttons[0] : new EditorButton();
-                var args = new ButtonPressedEventArgs(b);
+                var args = new ButtonPressedEventArgs();
                 ButtonClick?.Invoke(this, args);
                 Properties.RaiseButtonClick(this, args);
                 OnButtonClick();
@@ -469,8 +458,6 @@ namespace DevExpress.XtraEditors
     /// <summary>A font editor; fonts are chosen through its button.</summary>
     public class FontEdit : ButtonEdit
     {
-        /// <summary>Creates the editor.</summary>
-        public FontEdit() : base(new RepositoryItemFontEdit()) { }
         /// <summary>Closes the drop-down list (this stand-in has none).</summary>
         public void CancelPopup() { }
     }

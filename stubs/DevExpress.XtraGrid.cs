@@ -65,12 +65,8 @@ namespace DevExpress.Utils
     public class ListColumnCollection<TColumn> : IEnumerable<TColumn> where TColumn : ListColumn
     {
         internal readonly List<TColumn> Items = new List<TColumn>();
-        /// <summary>Number of columns.</summary>
-        public int Count { get { return Items.Count; } }
         /// <summary>Column by field name, or null.</summary>
         public TColumn this[string fieldName] { get { return Items.FirstOrDefault(c => c.FieldName == fieldName); } }
-        /// <summary>Column by index.</summary>
-        public TColumn this[int index] { get { return Items[index]; } }
         /// <summary>Enumerates the columns.</summary>
         public IEnumerator<TColumn> GetEnumerator() { return Items.GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
@@ -230,13 +226,13 @@ namespace DevExpress.Utils
                 Grid.Rows[index].Selected = true;
             }
             _filling = false;
-            if (raise && (old != index || previous != (index >= 0 ? Records[index] : null))) OnFocusChanged(old, previous, index);
+            if (raise && (old != index || previous != (index >= 0 ? Records[index] : null))) OnFocusChanged(previous, index);
         }
 
         /// <summary>Raises the control's focus event.</summary>
-        protected abstract void OnFocusChanged(int oldIndex, object oldRecord, int newIndex);
+        protected abstract void OnFocusChanged(object oldRecord, int newIndex);
         /// <summary>Raises the control's cell events after an in-place edit.</summary>
-        protected abstract void OnCellEdited(int rowIndex, TColumn column, object value);
+        protected abstract void OnCellEdited(int rowIndex);
 
         private void Grid_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
@@ -245,7 +241,7 @@ namespace DevExpress.Utils
             var value = Grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
             if (column.Property.PropertyType == typeof(string)) value = value == null ? "" : value.ToString();
             column.Property.SetValue(Records[e.RowIndex], value);
-            OnCellEdited(e.RowIndex, column, value);
+            OnCellEdited(e.RowIndex);
         }
 
         /// <summary>Suspends showing changes.</summary>
@@ -264,8 +260,6 @@ namespace DevExpress.XtraGrid.Columns
     /// <summary>Column options of a grid.</summary>
     public class OptionsColumn
     {
-        /// <summary>Whether cells can be edited.</summary>
-        public bool AllowEdit { get; set; } = true;
         /// <summary>Stored only; rows keep the list order.</summary>
         public DefaultBoolean AllowSort { get; set; }
     }
@@ -277,7 +271,7 @@ namespace DevExpress.XtraGrid.Columns
         public GridColumn() { OptionsColumn = new OptionsColumn(); }
         /// <summary>Options.</summary>
         public OptionsColumn OptionsColumn { get; private set; }
-        internal override bool AllowEditing { get { return OptionsColumn.AllowEdit; } }
+        internal override bool AllowEditing { get { return true; } }
     }
 }
 
@@ -297,29 +291,11 @@ namespace DevExpress.XtraGrid.Views.Base
     }
 
     /// <summary>Arguments of a change of the focused row.</summary>
-    public class FocusedRowChangedEventArgs : EventArgs
-    {
-        /// <summary>Creates the arguments.</summary>
-        public FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle) { PrevFocusedRowHandle = prevFocusedRowHandle; FocusedRowHandle = focusedRowHandle; }
-        /// <summary>Row focused before.</summary>
-        public int PrevFocusedRowHandle { get; private set; }
-        /// <summary>Row focused now.</summary>
-        public int FocusedRowHandle { get; private set; }
-    }
+    public class FocusedRowChangedEventArgs : EventArgs { }
     public delegate void FocusedRowChangedEventHandler(object sender, FocusedRowChangedEventArgs e);
 
     /// <summary>Arguments of an edited cell.</summary>
-    public class CellValueChangedEventArgs : EventArgs
-    {
-        /// <summary>Creates the arguments.</summary>
-        public CellValueChangedEventArgs(int rowHandle, GridColumn column, object value) { RowHandle = rowHandle; Column = column; Value = value; }
-        /// <summary>The row.</summary>
-        public int RowHandle { get; private set; }
-        /// <summary>The column.</summary>
-        public GridColumn Column { get; private set; }
-        /// <summary>The new value.</summary>
-        public object Value { get; private set; }
-    }
+    public class CellValueChangedEventArgs : EventArgs { }
     public delegate void CellValueChangedEventHandler(object sender, CellValueChangedEventArgs e);
 }
 
@@ -347,7 +323,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>Columns by field name.</summary>
         public ListColumnCollection<GridColumn> Columns { get { return GridControl.Columns; } }
         /// <summary>Index of the focused row in the list, or -1.</summary>
-        public int FocusedRowHandle { get { return GridControl.Focused; } set { GridControl.Focus(value); } }
+        public int FocusedRowHandle { get { return GridControl.FocusedRowIndex; } set { GridControl.Focus(value); } }
         /// <summary>Shows the list again.</summary>
         public void RefreshData() { GridControl.Rebuild(); }
         /// <summary>Removes the focused object from the bound list.</summary>
@@ -357,8 +333,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>Shows the current values.</summary>
         public void EndUpdate() { GridControl.EndUpdate(); }
 
-        internal void RaiseFocusedRowChanged(int oldIndex, int newIndex) { FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(oldIndex, newIndex)); }
-        internal void RaiseCellValueChanged(int row, GridColumn column, object value) { CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(row, column, value)); }
+        internal void RaiseFocusedRowChanged() { FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs()); }
+        internal void RaiseCellValueChanged() { CellValueChanged?.Invoke(this, new CellValueChangedEventArgs()); }
     }
 }
 
@@ -398,7 +374,7 @@ namespace DevExpress.XtraGrid
 
         protected override bool RebuildOnListChange { get { return true; } }
 
-        internal int Focused { get { return FocusedIndex; } }
+        internal int FocusedRowIndex { get { return FocusedIndex; } }
         internal void Focus(int index) { SetFocus(index, true); }
 
         internal void DeleteFocused()
@@ -408,16 +384,16 @@ namespace DevExpress.XtraGrid
 
         protected override bool AutoFocusFirst { get { return true; } }
 
-        protected override void OnFocusChanged(int oldIndex, object oldRecord, int newIndex)
+        protected override void OnFocusChanged(object oldRecord, int newIndex)
         {
             var view = MainView as Views.Grid.GridView;
-            if (view != null) view.RaiseFocusedRowChanged(oldIndex, newIndex);
+            if (view != null) view.RaiseFocusedRowChanged();
         }
 
-        protected override void OnCellEdited(int rowIndex, GridColumn column, object value)
+        protected override void OnCellEdited(int rowIndex)
         {
             var view = MainView as Views.Grid.GridView;
-            if (view != null) view.RaiseCellValueChanged(rowIndex, column, value);
+            if (view != null) view.RaiseCellValueChanged();
         }
     }
 }

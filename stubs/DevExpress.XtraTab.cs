@@ -10,15 +10,7 @@ using System.Windows.Forms;
 namespace DevExpress.XtraTab
 {
     /// <summary>Arguments of a change of the selected page.</summary>
-    public class TabPageChangedEventArgs : EventArgs
-    {
-        /// <summary>Creates the arguments.</summary>
-        public TabPageChangedEventArgs(XtraTabPage prevPage, XtraTabPage page) { PrevPage = prevPage; Page = page; }
-        /// <summary>The page selected before.</summary>
-        public XtraTabPage PrevPage { get; private set; }
-        /// <summary>The page selected now.</summary>
-        public XtraTabPage Page { get; private set; }
-    }
+    public class TabPageChangedEventArgs : EventArgs { }
     public delegate void TabPageChangedEventHandler(object sender, TabPageChangedEventArgs e);
 
     /// <summary>A tab page; a disabled page's content is disabled.</summary>
@@ -33,10 +25,6 @@ namespace DevExpress.XtraTab
     {
         private readonly XtraTabControl _owner;
         internal XtraTabPageCollection(XtraTabControl owner) { _owner = owner; }
-        /// <summary>Number of pages.</summary>
-        public int Count { get { return _owner.BasePages.Count; } }
-        /// <summary>Page at an index.</summary>
-        public XtraTabPage this[int index] { get { return (XtraTabPage)_owner.BasePages[index]; } }
         /// <summary>Adds a page.</summary>
         public void Add(XtraTabPage page) { _owner.BasePages.Add(page); _owner.PageAdded(page); }
         /// <summary>Adds pages.</summary>
@@ -69,7 +57,7 @@ namespace DevExpress.XtraTab
         }
 
         /// <summary>Index of the selected page, or -1.</summary>
-        public int SelectedTabPageIndex { get { return SelectedIndex; } set { SelectedIndex = value; } }
+        public int SelectedTabPageIndex { get { return SelectedIndex; } }
 
         internal void PageAdded(XtraTabPage page)
         {
@@ -88,9 +76,8 @@ namespace DevExpress.XtraTab
             base.OnSelectedIndexChanged(e);
             var page = SelectedTabPage;
             if (page == _previous) return;
-            var prev = _previous;
             _previous = page;
-            SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(prev, page));
+            SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs());
         }
 
         /// <summary>No-op.</summary>

@@ -65,32 +65,20 @@ namespace DevExpress.XtraTreeList
     }
 
     /// <summary>Kinds of node changes.</summary>
-    public enum NodeChangeTypeEnum { Add, Remove, Expanded, Collapsed, CellValue, CheckedState }
+    public enum NodeChangeTypeEnum { CellValue }
 
     /// <summary>Arguments of a change of the focused node.</summary>
     public class FocusedNodeChangedEventArgs : EventArgs
     {
         /// <summary>Creates the arguments.</summary>
-        public FocusedNodeChangedEventArgs(TreeListNode oldNode, TreeListNode node) { OldNode = oldNode; Node = node; }
-        /// <summary>Node focused before.</summary>
-        public TreeListNode OldNode { get; private set; }
+        public FocusedNodeChangedEventArgs(TreeListNode node) { Node = node; }
         /// <summary>Node focused now.</summary>
         public TreeListNode Node { get; private set; }
     }
     public delegate void FocusedNodeChangedEventHandler(object sender, FocusedNodeChangedEventArgs e);
 
     /// <summary>Arguments of an edited cell.</summary>
-    public class CellValueChangedEventArgs : EventArgs
-    {
-        /// <summary>Creates the arguments.</summary>
-        public CellValueChangedEventArgs(TreeListNode node, TreeListColumn column, object value) { Node = node; Column = column; Value = value; }
-        /// <summary>The node.</summary>
-        public TreeListNode Node { get; private set; }
-        /// <summary>The column.</summary>
-        public TreeListColumn Column { get; private set; }
-        /// <summary>The new value.</summary>
-        public object Value { get; private set; }
-    }
+    public class CellValueChangedEventArgs : EventArgs { }
     public delegate void CellValueChangedEventHandler(object sender, CellValueChangedEventArgs e);
 
     /// <summary>Arguments of a changed node.</summary>
@@ -173,19 +161,17 @@ namespace DevExpress.XtraTreeList
                 Nodes.Items.Add(old.FirstOrDefault(n => ReferenceEquals(n.Record, r)) ?? new TreeListNode(this, r));
         }
 
-        protected override void OnFocusChanged(int oldIndex, object oldRecord, int newIndex)
+        protected override void OnFocusChanged(object oldRecord, int newIndex)
         {
             // No event when the same object stays focused (a re-sort) or when no node is left.
             if (newIndex < 0 || ReferenceEquals(oldRecord, Records[newIndex])) return;
-            var old = Nodes.Items.FirstOrDefault(n => ReferenceEquals(n.Record, oldRecord));
-            FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(old, Nodes[newIndex]));
+            FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(Nodes[newIndex]));
         }
 
-        protected override void OnCellEdited(int rowIndex, TreeListColumn column, object value)
+        protected override void OnCellEdited(int rowIndex)
         {
-            var node = Nodes[rowIndex];
-            CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(node, column, value));
-            NodeChanged?.Invoke(this, new NodeChangedEventArgs(node, NodeChangeTypeEnum.CellValue));
+            CellValueChanged?.Invoke(this, new CellValueChangedEventArgs());
+            NodeChanged?.Invoke(this, new NodeChangedEventArgs(Nodes[rowIndex], NodeChangeTypeEnum.CellValue));
         }
 
         protected override void OnCreateControl()

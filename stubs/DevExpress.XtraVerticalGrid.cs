@@ -115,15 +115,7 @@ namespace DevExpress.XtraVerticalGrid.Events
     public delegate void GetCustomRowCellEditEventHandler(object sender, GetCustomRowCellEditEventArgs e);
 
     /// <summary>Arguments of an accepted change of a row value.</summary>
-    public class CellValueChangedEventArgs : EventArgs
-    {
-        /// <summary>Creates the arguments.</summary>
-        public CellValueChangedEventArgs(BaseRow row, object value) { Row = row; Value = value; }
-        /// <summary>The row.</summary>
-        public BaseRow Row { get; private set; }
-        /// <summary>The new value.</summary>
-        public object Value { get; private set; }
-    }
+    public class CellValueChangedEventArgs : EventArgs { }
     public delegate void CellValueChangedEventHandler(object sender, CellValueChangedEventArgs e);
 }
 
@@ -181,7 +173,7 @@ namespace DevExpress.XtraVerticalGrid
         public object SelectedObject { get { return _selectedObject; } set { _selectedObject = value; UpdateRows(); } }
 
         /// <summary>The focused row, or null.</summary>
-        public BaseRow FocusedRow { get { return _focused; } set { _focused = value; } }
+        public BaseRow FocusedRow { get { return _focused; } }
 
         /// <summary>Shows the current values.</summary>
         public override void Refresh() { RefreshValues(); base.Refresh(); }
@@ -332,7 +324,7 @@ namespace DevExpress.XtraVerticalGrid
             else
             {
                 var b = (RepositoryItemButtonEdit)editor;
-                b.RaiseButtonClick(this, new ButtonPressedEventArgs(b.Buttons.Count > 0 ? b.Buttons[0] : new EditorButton()));
+                b.RaiseButtonClick(this, new ButtonPressedEventArgs());
             }
         }
 
@@ -412,7 +404,7 @@ namespace DevExpress.XtraVerticalGrid
         {
             if (Equals(row.GetValue(), value) || row.Property == null) return;
             row.Property.SetValue(row.Owner, value);
-            CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(row, value));
+            CellValueChanged?.Invoke(this, new CellValueChangedEventArgs());
             RefreshValues();
         }
 

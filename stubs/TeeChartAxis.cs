@@ -18,7 +18,7 @@ namespace Steema.TeeChart
 
   /// <summary>
   /// A tick label about to be drawn: its formatted text, which the handler may change, and its
-  /// place (X, Y: the tick position along the axis and the label's edge next to the axis).
+  /// X pixel (the tick position on a horizontal axis, the label's edge next to a vertical one).
   /// </summary>
   public class GetAxisDrawLabelEventArgs : EventArgs
   {
@@ -27,9 +27,6 @@ namespace Steema.TeeChart
 
     /// <summary>Gets or sets the X pixel.</summary>
     public int X { get; set; }
-
-    /// <summary>Gets or sets the Y pixel.</summary>
-    public int Y { get; set; }
   }
 
   /// <summary>The line of an axis grid.</summary>
@@ -353,7 +350,8 @@ namespace Steema.TeeChart
       SizeF a = LabelSize(g, Format(IMin)), b = LabelSize(g, Format(IMax));
       var space = Horizontal ? Math.Max(a.Width, b.Width) + 10 : Math.Max(a.Height, b.Height) * 1.5f;
       var maxCount = Math.Max(1, size / Math.Max(10, space));
-      inc = NiceStep(inc > 0 ? inc : range / maxCount);
+      // A set step is kept unless its labels would overlap; an automatic one is a round step.
+      inc = inc > 0 ? inc : NiceStep(range / maxCount);
       while (range / inc > maxCount) inc = NiceStep(inc * 1.01);
       _increment = inc;
       Ticks.Clear();
@@ -436,13 +434,13 @@ namespace Steema.TeeChart
       foreach (var t in Ticks)
       {
         var p = CalcPosValue(t);
-        var e = new GetAxisDrawLabelEventArgs { Text = Format(t), X = Horizontal ? p : edge, Y = Horizontal ? edge : p };
+        var e = new GetAxisDrawLabelEventArgs { Text = Format(t), X = Horizontal ? p : edge };
         GetAxisDrawLabel?.Invoke(this, e);
         if (string.IsNullOrEmpty(e.Text)) continue;
         var s = LabelSize(g, e.Text);
         float x, y;
-        if (Horizontal) { x = e.X - s.Width / 2; y = sign > 0 ? e.Y : e.Y - s.Height; }
-        else { x = sign > 0 ? e.X : e.X - s.Width; y = e.Y - s.Height / 2; }
+        if (Horizontal) { x = e.X - s.Width / 2; y = sign > 0 ? edge : edge - s.Height; }
+        else { x = sign > 0 ? e.X : e.X - s.Width; y = p - s.Height / 2; }
         var box = Rectangle.Round(new RectangleF(x, y, s.Width, s.Height));
         Labels.Bounds.Add(box);
         _labelsWidth = Math.Max(_labelsWidth, (int)Math.Ceiling(Horizontal ? s.Height : s.Width));

@@ -104,9 +104,6 @@ namespace Steema.TeeChart.Styles
     /// <summary>Gets or sets the shape.</summary>
     public PointerStyles Style { get; set; }
 
-    /// <summary>Gets or sets whether the plain line series draws the marker.</summary>
-    public bool Visible { get; set; }
-
     /// <summary>Gets the colour of the series.</summary>
     public Color Color => _series.Color;
 
@@ -248,10 +245,10 @@ namespace Steema.TeeChart.Styles
     }
 
     /// <summary>The smallest X value (double.MinValue with no points).</summary>
-    public virtual double MinXValue() { return Count == 0 ? double.MinValue : XValues.Min(); }
+    public double MinXValue() { return Count == 0 ? double.MinValue : XValues.Min(); }
 
     /// <summary>The largest X value (double.MaxValue with no points).</summary>
-    public virtual double MaxXValue() { return Count == 0 ? double.MaxValue : XValues.Max(); }
+    public double MaxXValue() { return Count == 0 ? double.MaxValue : XValues.Max(); }
 
     /// <summary>The smallest Y value (double.MinValue with no points).</summary>
     public virtual double MinYValue() { return Count == 0 ? double.MinValue : YValues.Min(); }
@@ -319,41 +316,12 @@ namespace Steema.TeeChart.Styles
   }
 
   /// <summary>
-  /// A line series: a polyline through the points, with a pointer per point when the pointer is
-  /// visible.
+  /// A line series. The project's series derive from it and draw their points themselves
+  /// (DrawValue), so it adds nothing to <see cref="Series"/>.
   /// </summary>
   public class Line : Series
   {
-    private Point _last;
-
     /// <summary>Creates a line series for the chart.</summary>
     public Line(Chart c) : base(c) { }
-
-    /// <summary>Remembers the point before the first visible one, where the line comes from.</summary>
-    protected override void DoBeforeDrawValues()
-    {
-      var i = Math.Max(FirstVisibleIndex - 1, 0);
-      _last = new Point(GetHorizAxis.CalcXPosValue(XValues[i]), GetVertAxis.CalcYPosValue(YValues[i]));
-    }
-
-    /// <summary>Draws the segment to the point and its pointer.</summary>
-    public override void DrawValue(int index)
-    {
-      var g = Chart.Graphics3D;
-      var p = new Point(GetHorizAxis.CalcXPosValue(XValues[index]), GetVertAxis.CalcYPosValue(YValues[index]));
-      ChartPen oldPen = g.Pen;
-      ChartBrush oldBrush = g.Brush;
-      g.Pen = Pen;
-      g.Line(_last.X, _last.Y, p.X, p.Y);
-      if (Pointer.Visible)
-      {
-        g.Pen = Pointer.Pen;
-        g.Brush = Pointer.Brush;
-        Pointer.Draw(g, p.X, p.Y, Color);
-      }
-      g.Pen = oldPen;
-      g.Brush = oldBrush;
-      _last = p;
-    }
   }
 }

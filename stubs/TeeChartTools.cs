@@ -12,9 +12,7 @@ namespace Steema.TeeChart.Tools
   public enum PositionUnits
   {
     /// <summary>Pixels of the chart.</summary>
-    Pixels,
-    /// <summary>Percent of the chart size.</summary>
-    Percent
+    Pixels
   }
 
   /// <summary>
@@ -22,12 +20,6 @@ namespace Steema.TeeChart.Tools
   /// </summary>
   public abstract class Tool
   {
-    /// <summary>Creates a tool for the chart.</summary>
-    protected Tool(Chart c) { Chart = c; }
-
-    /// <summary>Gets the chart.</summary>
-    public Chart Chart { get; internal set; }
-
     /// <summary>Gets or sets whether the tool is drawn.</summary>
     public bool Active { get; set; } = true;
 
@@ -48,7 +40,6 @@ namespace Steema.TeeChart.Tools
     /// <summary>Adds a tool.</summary>
     public void Add(Tool tool)
     {
-      tool.Chart = _chart;
       _tools.Add(tool);
       _chart.Invalidate();
     }
@@ -162,7 +153,7 @@ namespace Steema.TeeChart.Tools
   public class Annotation : Tool
   {
     /// <summary>Creates an annotation for the chart (drawn once added to the chart's tools).</summary>
-    public Annotation(Chart c) : base(c) { Shape = new AnnotationShape(c, this); }
+    public Annotation(Chart c) { Shape = new AnnotationShape(c, this); }
 
     /// <summary>Gets or sets the text.</summary>
     public string Text { get; set; } = string.Empty;
@@ -176,7 +167,7 @@ namespace Steema.TeeChart.Tools
     /// <summary>Gets or sets whether the box fits the text.</summary>
     public bool AutoSize { get; set; } = true;
 
-    /// <summary>Gets or sets the units of Left and Top.</summary>
+    /// <summary>Gets or sets the units of Left and Top (pixels only).</summary>
     public PositionUnits PositionUnits { get; set; }
 
     /// <summary>Gets the box.</summary>
@@ -187,14 +178,8 @@ namespace Steema.TeeChart.Tools
 
     internal override void Draw(Graphics3D g)
     {
-      int x = Left, y = Top;
-      if (PositionUnits == PositionUnits.Percent)
-      {
-        x = Left * Chart.Width / 100;
-        y = Top * Chart.Height / 100;
-      }
       var size = g.MeasureString(Shape.Font, Text);
-      var box = new Rectangle(x, y, (int)Math.Ceiling(size.Width) + 6, (int)Math.Ceiling(size.Height) + 4);
+      var box = new Rectangle(Left, Top, (int)Math.Ceiling(size.Width) + 6, (int)Math.Ceiling(size.Height) + 4);
       Shape.Bounds = box;
       if (Callout.Visible)
       {
