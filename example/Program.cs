@@ -26,7 +26,7 @@ namespace Example
             var toc = new TableOfContent { Dock = DockStyle.Left, Width = 260 };
             var panel = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 1, RowCount = args.Length };
             var views = new List<TimeSeriesChartView>();
-            var plotted = new List<Tuple<ChartTimeSeries, TimeSeriesData>>();
+            var plotted = new List<Tuple<ChartTimeSeries, TimeSeriesData, StyleAppearance, TimeSeriesStyle>>();
             foreach (var file in args)
             {
                 panel.RowStyles.Add(new RowStyle(SizeType.Percent, 100f / args.Length));
@@ -38,13 +38,17 @@ namespace Example
                 views.Add(view);
                 foreach (var data in ReadCsv(file))
                 {
-                    var appearance = new StyleAppearance { Name = data.Name, Title = data.Name, Visible = true, Width = 2, DrawingIndex = toc.StyleAppeareanceList.Count + 1 };
+                    var appearance = new StyleAppearance { Name = data.Name, Title = data.Name, Visible = true, Width = 2 };
                     toc.StyleAppeareanceList.Add(appearance);
-                    view.ChartTimeSeries.PlotTimeSeries(data, appearance.AsTimeSeriesStyle());
+                    var style = appearance.AsTimeSeriesStyle();
+                    view.ChartTimeSeries.PlotTimeSeries(data, style);
                     appearance.Assign(view.ChartTimeSeries.GetTimeSeriesStyle(data));
-                    plotted.Add(Tuple.Create(view.ChartTimeSeries, data));
+                    plotted.Add(Tuple.Create(view.ChartTimeSeries, data, appearance, style));
                 }
             }
+            // Numbered as the Items tab numbers them: the last-drawn series at the top.
+            foreach (var p in plotted)
+                p.Item3.DrawingIndex = toc.StyleAppeareanceList.Count - p.Item4.DrawingIndex;
             toc.UpdateContent();
             // A series deleted in the contents leaves its chart too.
             toc.OnAppearanceChanged += (s, e) =>

@@ -83,17 +83,15 @@ namespace LANNOLOR.Chart.TimeSeries
 
     /// <summary>
     /// Writes a value label of a vertical axis with the axis's decimal count and, when chosen,
-    /// thousands separator. A text that is not a number is left as it is.
+    /// thousands separator. The chart writes labels in the current culture; a text that is not a
+    /// number is left as it is.
     /// </summary>
     /// <param name="axis">The style of the axis.</param>
     /// <param name="e">The label.</param>
     protected void GetAxisDrawLabel(YAxis axis, GetAxisDrawLabelEventArgs e)
     {
-      const NumberStyles styles = NumberStyles.Float | NumberStyles.AllowThousands;
       double value;
-      if (axis == null ||
-          !double.TryParse(e.Text, styles, CultureInfo.CurrentCulture, out value) &&
-          !double.TryParse(e.Text, styles, CultureInfo.InvariantCulture, out value))
+      if (!double.TryParse(e.Text, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out value))
         return;
       e.Text = value.ToString((axis.LabelUse1000Separator ? "N" : "F") + axis.LabelDecimalCount, CultureInfo.CurrentCulture);
     }

@@ -103,6 +103,7 @@ namespace LANNOLOR.Chart.TimeSeries
         private Font _titleFont = Control.DefaultFont;
         private bool _gridHorizontalLinesVisible = true;
 
+        /// <summary>An unnamed axis; a reader sets Name before matching it to an axis.</summary>
         public YAxis()
         {
             Name = string.Empty;
@@ -120,7 +121,7 @@ namespace LANNOLOR.Chart.TimeSeries
 
         /// <summary>The side of the chart the axis is drawn on.</summary>
         [Browsable(false)]
-        public VerticalAxis VerticalAxis { get; set; }
+        public VerticalAxis VerticalAxis { get; private set; }
 
         [Public]
         public double IntervalFrom { get { return _intervalFrom; } set { Set(ref _intervalFrom, value); } }

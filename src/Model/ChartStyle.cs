@@ -54,10 +54,10 @@ namespace LANNOLOR.Chart.TimeSeries
         public GridStyle GridStyle { get; set; }
 
         /// <summary>Legend; a presenter passes its changes on as LegendChanged.</summary>
-        public Legend Legend { get; set; }
+        public Legend Legend { get; private set; }
 
         /// <summary>Panel margins; a presenter passes its changes on as PanelStyleChanged.</summary>
-        public PanelStyle Panel { get; set; }
+        public PanelStyle Panel { get; private set; }
 
         /// <summary>The Y axes; index 0 is Y1 (left), index 1 is Y2 (right).</summary>
         [Browsable(false)]
@@ -101,7 +101,7 @@ namespace LANNOLOR.Chart.TimeSeries
         {
             var sequenceChanged = SequenceChanged;
             if (sequenceChanged != null && oldIndex != newIndex)
-                sequenceChanged(style, new SeriesSequenceEventArgs(oldIndex, newIndex));
+                sequenceChanged(style, new SeriesSequenceEventArgs(newIndex < oldIndex));
         }
 
         /// <summary>
@@ -119,34 +119,28 @@ namespace LANNOLOR.Chart.TimeSeries
             GridStyle.Assign(style.GridStyle);
             Legend.Assign(style.Legend);
             Panel.Assign(style.Panel);
-            foreach (var axis in style.YAxisList.ToList())
-                foreach (var own in YAxisList.Where(y => y.Name == axis.Name).ToList())
+            foreach (var own in YAxisList)
+            {
+                var axis = style.YAxisList.FirstOrDefault(y => y.Name == own.Name);
+                if (axis != null)
                     own.Assign(axis);
+            }
         }
     }
 
     /// <summary>Tells how a series style moved in the drawing order.</summary>
     public class SeriesSequenceEventArgs : EventArgs
     {
-        public SeriesSequenceEventArgs(int oldIndex, int newIndex)
+        /// <summary>Creates the arguments for a move to a lower (true) or higher collection index.</summary>
+        public SeriesSequenceEventArgs(bool moveUp)
         {
-            OldIndex = oldIndex;
-            NewIndex = newIndex;
+            MoveUp = moveUp;
         }
-
-        /// <summary>The style's collection index before the move.</summary>
-        public int OldIndex { get; private set; }
-
-        /// <summary>The style's collection index after the move.</summary>
-        public int NewIndex { get; private set; }
 
         /// <summary>
         /// True when the style moved to a lower collection index; the chart then moves the series
         /// to a lower index as well, so both orders stay the same.
         /// </summary>
-        public bool MoveUp
-        {
-            get { return NewIndex < OldIndex; }
-        }
+        public bool MoveUp { get; private set; }
     }
 }

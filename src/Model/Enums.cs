@@ -1,6 +1,9 @@
 namespace LANNOLOR.Chart.TimeSeries
 {
-    /// <summary>How the inside of a series pointer is filled (see TimeSeriesLine.RefreshStyle).</summary>
+    /// <summary>
+    /// How the inside of a series pointer is filled (see TimeSeriesLine.RefreshStyle). The table of
+    /// contents' PointFillStyle mirrors it member by member and converts by number.
+    /// </summary>
     public enum PointerFillStyle
     {
         None,

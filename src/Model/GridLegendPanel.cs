@@ -81,7 +81,10 @@ namespace LANNOLOR.Chart.TimeSeries
         }
     }
 
-    /// <summary>The margins around the chart panel.</summary>
+    /// <summary>
+    /// The margins around the chart panel. UpdateChartStyle does not replay them, so they carry no
+    /// [Public]; Assign reaches the chart through the presenter's PanelStyleChanged.
+    /// </summary>
     public class PanelStyle : StyleElement
     {
         public const int MarginMin = 0;
@@ -92,16 +95,12 @@ namespace LANNOLOR.Chart.TimeSeries
         private int _marginLeft = 3;
         private int _marginRight = 3;
 
-        [Public]
         public int MarginTop { get { return _marginTop; } set { Set(ref _marginTop, value); } }
 
-        [Public]
         public int MarginBottom { get { return _marginBottom; } set { Set(ref _marginBottom, value); } }
 
-        [Public]
         public int MarginLeft { get { return _marginLeft; } set { Set(ref _marginLeft, value); } }
 
-        [Public]
         public int MarginRight { get { return _marginRight; } set { Set(ref _marginRight, value); } }
 
         /// <summary>Copies every persistent value through the setters.</summary>

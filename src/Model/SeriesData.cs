@@ -9,6 +9,7 @@ namespace LANNOLOR.Chart.TimeSeries
     [Serializable]
     public class SeriesData
     {
+        /// <summary>No values, no name or unit, and the missing-value marker as NullValue.</summary>
         public SeriesData()
         {
             XValues = new double[0];
@@ -40,12 +41,14 @@ namespace LANNOLOR.Chart.TimeSeries
         /// <summary>Percent of the data range added below and above on an automatic axis.</summary>
         public double YAxisMargin { get; set; }
 
+        /// <summary>True for a SeriesData with the same Name and Unit.</summary>
         public override bool Equals(object obj)
         {
             var other = obj as SeriesData;
             return other != null && Name == other.Name && Unit == other.Unit;
         }
 
+        /// <summary>A hash of Name and Unit, so equal items hash alike.</summary>
         public override int GetHashCode()
         {
             return (Name ?? string.Empty).GetHashCode() ^ (Unit ?? string.Empty).GetHashCode();

@@ -20,7 +20,6 @@ namespace LANNOLOR.Chart.PropertyControls
         private List<string> _yAxisNameList = new List<string>();
         private bool _isUpdating;
 
-        private GroupControl groupControlGrid;
         private CheckEdit checkEditVisible;
         private CheckEdit checkEditVerticalLinesVisible;
         private ComboBoxEdit comboBoxEditLineStyle;
@@ -73,7 +72,7 @@ namespace LANNOLOR.Chart.PropertyControls
                     checkEdit.Dispose();
                 }
                 _checkEditsHorizontal.Clear();
-                groupControlHorizontal.Height = 32 + 28 * Math.Max(1, _yAxisNameList.Count);
+                groupControlHorizontal.Height = EditorLayout.GroupHeight(Math.Max(1, _yAxisNameList.Count));
                 for (var i = 0; i < _yAxisNameList.Count; i++)
                 {
                     var checkEdit = EditorLayout.NewCheck(_yAxisNameList[i], CheckEditHorizontalLinesVisible_CheckedChanged);
@@ -85,24 +84,24 @@ namespace LANNOLOR.Chart.PropertyControls
 
         private void InitControls()
         {
-            groupControlGrid = EditorLayout.AddGroup(this, "Grid", 6, 5);
-            checkEditVisible = EditorLayout.AddRow(groupControlGrid, 0, null, EditorLayout.NewCheck("Visible", CheckEditVisible_CheckedChanged));
-            checkEditVerticalLinesVisible = EditorLayout.AddRow(groupControlGrid, 1, null,
+            var group = EditorLayout.AddGroup(this, "Grid", 6, 5);
+            checkEditVisible = EditorLayout.AddRow(group, 0, null, EditorLayout.NewCheck("Visible", CheckEditVisible_CheckedChanged));
+            checkEditVerticalLinesVisible = EditorLayout.AddRow(group, 1, null,
                 EditorLayout.NewCheck("Vertical lines", CheckEditVerticalLinesVisible_CheckedChanged));
 
-            comboBoxEditLineStyle = EditorLayout.AddRow(groupControlGrid, 2, "Line style", new ComboBoxEdit());
+            comboBoxEditLineStyle = EditorLayout.AddRow(group, 2, "Line style", new ComboBoxEdit());
             comboBoxEditLineStyle.Properties.Items.AddRange(Enum.GetValues(typeof(DashStyle)).Cast<DashStyle>()
                 .Where(s => s != DashStyle.Custom).Cast<object>().ToArray());
             comboBoxEditLineStyle.EditValueChanged += ComboBoxEditLineStyle_EditValueChanged;
 
-            spinEditLineWidth = EditorLayout.AddRow(groupControlGrid, 3, "Line width",
+            spinEditLineWidth = EditorLayout.AddRow(group, 3, "Line width",
                 EditorLayout.NewSpin(GridStyle.LineWidthMin, GridStyle.LineWidthMax, 0, SpinEditLineWidth_EditValueChanged));
 
-            colorEditLineColor = EditorLayout.AddRow(groupControlGrid, 4, "Line colour", new ColorEdit());
+            colorEditLineColor = EditorLayout.AddRow(group, 4, "Line colour", new ColorEdit());
             colorEditLineColor.Properties.ShowSystemColors = false;
             colorEditLineColor.EditValueChanged += ColorEditLineColor_EditValueChanged;
 
-            groupControlHorizontal = EditorLayout.AddGroup(this, "Horizontal lines", groupControlGrid.Bottom + 6, 1);
+            groupControlHorizontal = EditorLayout.AddGroup(this, "Horizontal lines", group.Bottom + 6, 1);
         }
 
         private void Subscribe(bool add)

@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using LANNOLOR.Chart.TimeSeries.Properties;
 
 namespace LANNOLOR.Chart.TimeSeries.PropertyControls
 {
@@ -16,7 +17,7 @@ namespace LANNOLOR.Chart.TimeSeries.PropertyControls
         {
             _propertyControl = new PropertyControl { Dock = DockStyle.Fill };
             Controls.Add(_propertyControl);
-            Text = "Properties";
+            Text = Resources.DialogTitle;
             ClientSize = new System.Drawing.Size(480, 500);
             StartPosition = FormStartPosition.CenterScreen;
         }

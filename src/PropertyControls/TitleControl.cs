@@ -143,10 +143,16 @@ namespace LANNOLOR.Chart.PropertyControls
             {
                 Text = caption,
                 Location = new Point(6, top),
-                Size = new Size(340, 32 + rows * RowHeight)
+                Size = new Size(340, GroupHeight(rows))
             };
             parent.Controls.Add(group);
             return group;
+        }
+
+        /// <summary>The height of a group with room for the given number of rows.</summary>
+        internal static int GroupHeight(int rows)
+        {
+            return 32 + rows * RowHeight;
         }
 
         /// <summary>Places an editor in a group row, after a caption label when one is given.</summary>

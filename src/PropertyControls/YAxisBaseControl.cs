@@ -17,7 +17,6 @@ namespace LANNOLOR.Chart.PropertyControls
         private const int IntervalMarginMax = 100;
         private const int LabelSizeMax = 200;
 
-        private StylePresenter _stylePresenter;
         private YAxis _yAxis;
         private bool _isUpdating;
 
@@ -51,15 +50,7 @@ namespace LANNOLOR.Chart.PropertyControls
         /// The presenter of the chart style the axis belongs to.
         /// </summary>
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public StylePresenter StylePresenter
-        {
-            get { return _stylePresenter; }
-            set
-            {
-                _stylePresenter = value;
-                if (_stylePresenter != null && _yAxis != null) UpdateControls();
-            }
-        }
+        public StylePresenter StylePresenter { get; set; }
 
         /// <summary>
         /// The axis edited; setting it shows its values and follows its changes.

@@ -17,8 +17,8 @@ namespace LANNOLOR.Chart
     }
 
     /// <summary>
-    /// Marker fill of a table-of-contents appearance; each value has a PointerFillStyle counterpart
-    /// of the same name.
+    /// Marker fill of a table-of-contents appearance; each value has the PointerFillStyle
+    /// counterpart of the same name and number.
     /// </summary>
     public enum PointFillStyle
     {
@@ -31,7 +31,9 @@ namespace LANNOLOR.Chart
     }
 
     /// <summary>
-    /// Conversions between the table-of-contents marker enums and the series style's enums.
+    /// Conversions between the table-of-contents marker enums and the series style's enums. The
+    /// chart's pointer shapes are mapped by name; the two fill enums, both this library's, cast by
+    /// number, so they must keep the same members in the same order.
     /// </summary>
     public static class PointStyleExtensions
     {
@@ -52,9 +54,7 @@ namespace LANNOLOR.Chart
             }
         }
 
-        /// <summary>
-        /// The table-of-contents marker shape as the chart's pointer shape.
-        /// </summary>
+        /// <summary>The table-of-contents marker shape as the chart's pointer shape.</summary>
         public static PointerStyles AsSteemaPointStyle(this PointStyle style)
         {
             switch (style)
@@ -68,36 +68,16 @@ namespace LANNOLOR.Chart
             }
         }
 
-        /// <summary>
-        /// The series pointer fill as the table-of-contents marker fill.
-        /// </summary>
+        /// <summary>The series pointer fill as the table-of-contents marker fill.</summary>
         public static PointFillStyle AsPointFillStyle(this PointerFillStyle style)
         {
-            switch (style)
-            {
-                case PointerFillStyle.White: return PointFillStyle.White;
-                case PointerFillStyle.Use_Series_color: return PointFillStyle.Use_Series_color;
-                case PointerFillStyle.Pointer_color: return PointFillStyle.Pointer_color;
-                case PointerFillStyle.Transparent: return PointFillStyle.Transparent;
-                case PointerFillStyle.Color: return PointFillStyle.Color;
-                default: return PointFillStyle.None;
-            }
+            return (PointFillStyle)style;
         }
 
-        /// <summary>
-        /// The table-of-contents marker fill as the series pointer fill.
-        /// </summary>
+        /// <summary>The table-of-contents marker fill as the series pointer fill.</summary>
         public static PointerFillStyle AsPointerFillStyle(this PointFillStyle style)
         {
-            switch (style)
-            {
-                case PointFillStyle.White: return PointerFillStyle.White;
-                case PointFillStyle.Use_Series_color: return PointerFillStyle.Use_Series_color;
-                case PointFillStyle.Pointer_color: return PointerFillStyle.Pointer_color;
-                case PointFillStyle.Transparent: return PointerFillStyle.Transparent;
-                case PointFillStyle.Color: return PointerFillStyle.Color;
-                default: return PointerFillStyle.None;
-            }
+            return (PointerFillStyle)style;
         }
     }
 }

@@ -74,7 +74,6 @@ namespace LANNOLOR.Chart.TOC
         /// <summary>Takes name and look from a series style; DrawingIndex is left as it is.</summary>
         public void Assign(SeriesStyle style)
         {
-            if (style == null) return;
             Name = style.Name;
             Visible = style.LineVisible;
             Title = style.TitleText;

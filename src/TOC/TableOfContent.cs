@@ -91,8 +91,9 @@ namespace LANNOLOR.Chart.TOC
 
         private void Raise(object sender, Trigger trigger)
         {
-            if (OnAppearanceChanged != null)
-                OnAppearanceChanged(sender, new TocEventArgs(trigger));
+            var onAppearanceChanged = OnAppearanceChanged;
+            if (onAppearanceChanged != null)
+                onAppearanceChanged(sender, new TocEventArgs(trigger));
         }
 
         private void List_ItemCheck(object sender, ItemCheckEventArgs e)
