@@ -186,13 +186,7 @@ namespace LANNOLOR.Chart.TimeSeries.Tests
         [Test]
         public void Job6_RightClickOnHeaderSeriesAndLeftAxisSetsTheCategory()
         {
-            var presenter = new TimeSeriesStylePresenter
-            {
-                ParentChart = _chart,
-                ChartStyle = _chart.TimeSeriesChartStyle,
-                TimeSeriesChartStyle = _chart.TimeSeriesChartStyle
-            };
-            _chart.AssignPropertyChangedEvents(presenter);
+            var presenter = TestHost.Presenter(_chart);
             var low = TestHost.Series("low", "m", 1, 1, 1);
             var high = TestHost.Series("high", "m", 9, 9, 9);
             _chart.PlotTimeSeries(low, new TimeSeriesStyle { Name = "low" });

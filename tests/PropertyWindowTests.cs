@@ -49,13 +49,7 @@ namespace LANNOLOR.Chart.TimeSeries.Tests
         /// <summary>A PropertyControl on its own form, given a presenter built as ChartTimeSeries.TsmiProperties_Click builds it.</summary>
         private void ShowPanel()
         {
-            var presenter = new TimeSeriesStylePresenter
-            {
-                ParentChart = _chart,
-                ChartStyle = _chart.TimeSeriesChartStyle,
-                TimeSeriesChartStyle = _chart.TimeSeriesChartStyle
-            };
-            _chart.AssignPropertyChangedEvents(presenter);
+            var presenter = TestHost.Presenter(_chart);
             _panel = new PropertyControl { StylePresenter = presenter };
             TestHost.Show(_panel, 420, 600);
         }

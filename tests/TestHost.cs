@@ -35,6 +35,19 @@ namespace LANNOLOR.Chart.TimeSeries.Tests
             }
         }
 
+        /// <summary>A presenter the chart listens to, built as ChartTimeSeries.TsmiProperties_Click builds it.</summary>
+        public static TimeSeriesStylePresenter Presenter(ChartTimeSeries chart)
+        {
+            var presenter = new TimeSeriesStylePresenter
+            {
+                ParentChart = chart,
+                ChartStyle = chart.TimeSeriesChartStyle,
+                TimeSeriesChartStyle = chart.TimeSeriesChartStyle
+            };
+            chart.AssignPropertyChangedEvents(presenter);
+            return presenter;
+        }
+
         /// <summary>A time series of hourly values from 2024-03-01, named with a unit.</summary>
         public static TimeSeriesData Series(string name, string unit, params double[] y)
         {
