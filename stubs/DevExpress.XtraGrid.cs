@@ -149,6 +149,8 @@ namespace DevExpress.Utils
         /// <summary>Reads the list again, orders the rows by the sorted columns and keeps the focused object focused.</summary>
         public void Rebuild()
         {
+            // A disposed control, as one on a closed form still bound to a live list, does nothing.
+            if (IsDisposed) return;
             var focused = FocusedIndex >= 0 && FocusedIndex < Records.Count ? Records[FocusedIndex] : null;
             Records.Clear();
             if (List != null)
@@ -199,6 +201,7 @@ namespace DevExpress.Utils
         /// <summary>Shows the current property values.</summary>
         protected void RefreshValues()
         {
+            if (IsDisposed) return;
             if (List == null || List.Count != Records.Count) { Rebuild(); return; }
             _filling = true;
             for (int i = 0; i < Records.Count; i++)
@@ -213,6 +216,7 @@ namespace DevExpress.Utils
         /// <summary>Focuses a row; the focus event is raised when it really changes and raise is set.</summary>
         protected void SetFocus(int index, bool raise, object previous = null)
         {
+            if (IsDisposed) return;
             if (index >= Records.Count) index = Records.Count - 1;
             int old = FocusedIndex;
             if (previous == null && old >= 0 && old < Records.Count) previous = Records[old];

@@ -181,6 +181,8 @@ namespace DevExpress.XtraVerticalGrid
         /// <summary>Makes the rows again, keeping expanded rows expanded.</summary>
         public void UpdateRows()
         {
+            // A disposed grid, as one on a closed form still bound to a live object, does nothing.
+            if (IsDisposed) return;
             var expanded = new HashSet<string>(Flatten(_rows, true).Where(r => r.Expanded).Select(r => r.Properties.FieldName));
             var focused = _focused != null ? _focused.Properties.FieldName : null;
             _rows = _selectedObject == null ? new List<BaseRow>() : Browsable(_selectedObject).Select(p => new BaseRow(this, null, p, -1)).ToList();
@@ -266,6 +268,7 @@ namespace DevExpress.XtraVerticalGrid
 
         private void RefreshValues()
         {
+            if (IsDisposed) return;
             _filling = true;
             foreach (DataGridViewRow gr in _grid.Rows)
             {

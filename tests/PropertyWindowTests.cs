@@ -111,6 +111,20 @@ namespace LANNOLOR.Chart.TimeSeries.Tests
             Assert.AreEqual(5, style.YAxisList[0].IntervalTo);
         }
 
+        [Test]
+        public void SeriesIsRemovedAfterThePropertyWindowWasClosed()
+        {
+            ShowChart();
+            _chart.TsmiProperties_Click(null, EventArgs.Empty);
+            TestHost.Pump();
+            Application.OpenForms.OfType<PropertyForm>().Single().Close();
+            TestHost.Pump();
+
+            _chart.RemoveTimeSeries((TimeSeriesData)Line.Tag);
+            Assert.IsEmpty(_chart.Chart.Series);
+            Assert.IsEmpty(_chart.TimeSeriesChartStyle.TimeSeriesStyleCollection);
+        }
+
         /// <summary>A shown TimeSeriesChartView with series "a" (1, 5, 3 in m) and its panel opened; answers the panel.</summary>
         private DockPanel ShowViewPanel()
         {
