@@ -32,55 +32,74 @@ namespace Steema.TeeChart
   /// <summary>The line of an axis grid.</summary>
   public class GridPen : ChartPen
   {
-    internal GridPen() : base(Color.LightGray) { Style = DashStyle.Dot; }
+    internal GridPen(Axis axis) : base(Color.LightGray)
+    {
+      Style = DashStyle.Dot;
+      Changed = axis.Repaint;
+    }
   }
 
   /// <summary>The title of an axis.</summary>
   public class AxisTitle
   {
-    internal AxisTitle(Chart c, bool visible)
+    private readonly Axis _axis;
+    private string _text = string.Empty;
+    private ChartFont _font;
+    private bool _visible;
+
+    internal AxisTitle(Axis axis, bool visible)
     {
-      Font = new ChartFont(c, System.Windows.Forms.Control.DefaultFont);
-      Visible = visible;
+      _axis = axis;
+      _font = new ChartFont(axis.Chart, System.Windows.Forms.Control.DefaultFont);
+      _visible = visible;
     }
 
     /// <summary>Gets or sets the text.</summary>
-    public string Text { get; set; } = string.Empty;
+    public string Text { get { return _text; } set { _text = value; Invalidate(); } }
 
     /// <summary>Gets or sets the font.</summary>
-    public ChartFont Font { get; set; }
+    public ChartFont Font { get { return _font; } set { _font = value; Invalidate(); } }
 
     /// <summary>Gets or sets whether the chart draws the title.</summary>
-    public bool Visible { get; set; }
+    public bool Visible { get { return _visible; } set { _visible = value; Invalidate(); } }
 
-    /// <summary>Asks for a repaint (the next paint uses the current values).</summary>
-    public void Invalidate() { }
+    /// <summary>Asks the chart to repaint (the next paint uses the current values).</summary>
+    public void Invalidate() { _axis.Repaint(); }
   }
 
   /// <summary>The tick labels of an axis.</summary>
   public class AxisLabels
   {
     internal readonly List<Rectangle> Bounds = new List<Rectangle>();
+    private readonly Axis _axis;
+    private ChartFont _font;
+    private int _angle, _customSize;
+    private string _valueFormat = "#,##0.###", _dateTimeFormat = string.Empty;
+    private bool _labelsAsLocalTime;
 
-    internal AxisLabels(Chart c) { Font = new ChartFont(c, System.Windows.Forms.Control.DefaultFont); }
+    internal AxisLabels(Axis axis)
+    {
+      _axis = axis;
+      _font = new ChartFont(axis.Chart, System.Windows.Forms.Control.DefaultFont);
+    }
 
     /// <summary>Gets or sets the font.</summary>
-    public ChartFont Font { get; set; }
+    public ChartFont Font { get { return _font; } set { _font = value; _axis.Repaint(); } }
 
     /// <summary>Gets or sets the angle of the text in degrees (0 or 90).</summary>
-    public int Angle { get; set; }
+    public int Angle { get { return _angle; } set { _angle = value; _axis.Repaint(); } }
 
     /// <summary>Gets or sets the number format of a value axis.</summary>
-    public string ValueFormat { get; set; } = "#,##0.###";
+    public string ValueFormat { get { return _valueFormat; } set { _valueFormat = value; _axis.Repaint(); } }
 
     /// <summary>Gets or sets the date format of a date axis; empty picks one by the tick step.</summary>
-    public string DateTimeFormat { get; set; } = string.Empty;
+    public string DateTimeFormat { get { return _dateTimeFormat; } set { _dateTimeFormat = value; _axis.Repaint(); } }
 
     /// <summary>Gets or sets the size of the label band in pixels (0: measured).</summary>
-    public int CustomSize { get; set; }
+    public int CustomSize { get { return _customSize; } set { _customSize = value; _axis.Repaint(); } }
 
     /// <summary>Gets or sets whether dates are turned from UTC to local time.</summary>
-    public bool LabelsAsLocalTime { get; set; }
+    public bool LabelsAsLocalTime { get { return _labelsAsLocalTime; } set { _labelsAsLocalTime = value; _axis.Repaint(); } }
 
     /// <summary>Returns the index of the label drawn at the point, or -1.</summary>
     public int Clicked(int x, int y)
@@ -101,6 +120,9 @@ namespace Steema.TeeChart
     private bool _autoMin = true, _autoMax = true;
     private int _labelsWidth;
     private double _increment;
+    private bool _visible = true, _horizontal, _otherSide, _inverted;
+    private double _relativePosition, _wantedIncrement, _minAxisIncrement;
+    private int _minimumOffset, _maximumOffset, _minorTickCount = 3;
     internal double IMin = 0, IMax = 1;
     internal int IStartPos, IEndPos = 1;
     internal readonly List<double> Ticks = new List<double>();
@@ -111,50 +133,52 @@ namespace Steema.TeeChart
     internal Axis(Chart c, bool horizontal, bool otherSide)
     {
       SetChart(c);
-      Horizontal = horizontal;
-      OtherSide = otherSide;
-      Labels = new AxisLabels(c);
-      Title = new AxisTitle(c, horizontal);
+      _horizontal = horizontal;
+      _otherSide = otherSide;
+      Grid = new GridPen(this);
+      AxisPen = new ChartPen(Color.Black) { Changed = Repaint };
+      Labels = new AxisLabels(this);
+      Title = new AxisTitle(this, horizontal);
     }
 
     /// <summary>Raised for each tick label before it is drawn.</summary>
     public event GetAxisDrawLabelEventHandler GetAxisDrawLabel;
 
     /// <summary>Gets or sets whether the axis is drawn.</summary>
-    public bool Visible { get; set; } = true;
+    public bool Visible { get { return _visible; } set { _visible = value; Repaint(); } }
 
     /// <summary>Gets or sets whether the axis runs horizontally.</summary>
-    public bool Horizontal { get; set; }
+    public bool Horizontal { get { return _horizontal; } set { _horizontal = value; Repaint(); } }
 
     /// <summary>Gets or sets whether the axis is on the right (or top) side.</summary>
-    public bool OtherSide { get; set; }
+    public bool OtherSide { get { return _otherSide; } set { _otherSide = value; Repaint(); } }
 
     /// <summary>Gets or sets the place of a custom axis in percent of the plot width or height.</summary>
-    public double RelativePosition { get; set; }
+    public double RelativePosition { get { return _relativePosition; } set { _relativePosition = value; Repaint(); } }
 
     /// <summary>Gets or sets whether values grow leftwards (horizontal) or downwards (vertical).</summary>
-    public bool Inverted { get; set; }
+    public bool Inverted { get { return _inverted; } set { _inverted = value; Repaint(); } }
 
     /// <summary>Gets or sets the pixels left free before the minimum.</summary>
-    public int MinimumOffset { get; set; }
+    public int MinimumOffset { get { return _minimumOffset; } set { _minimumOffset = value; Repaint(); } }
 
     /// <summary>Gets or sets the pixels left free after the maximum.</summary>
-    public int MaximumOffset { get; set; }
+    public int MaximumOffset { get { return _maximumOffset; } set { _maximumOffset = value; Repaint(); } }
 
     /// <summary>Gets or sets the wanted tick step (0: automatic).</summary>
-    public double Increment { get; set; }
+    public double Increment { get { return _wantedIncrement; } set { _wantedIncrement = value; Repaint(); } }
 
     /// <summary>Gets or sets the smallest tick step.</summary>
-    public double MinAxisIncrement { get; set; }
+    public double MinAxisIncrement { get { return _minAxisIncrement; } set { _minAxisIncrement = value; Repaint(); } }
 
     /// <summary>Gets or sets the number of minor ticks between two labels.</summary>
-    public int MinorTickCount { get; set; } = 3;
+    public int MinorTickCount { get { return _minorTickCount; } set { _minorTickCount = value; Repaint(); } }
 
     /// <summary>Gets the pen of the axis line.</summary>
-    public ChartPen AxisPen { get; } = new ChartPen(Color.Black);
+    public ChartPen AxisPen { get; }
 
     /// <summary>Gets the grid lines.</summary>
-    public GridPen Grid { get; } = new GridPen();
+    public GridPen Grid { get; }
 
     /// <summary>Gets the tick labels.</summary>
     public AxisLabels Labels { get; }
@@ -258,6 +282,11 @@ namespace Steema.TeeChart
 
     internal void SetChart(Chart c) { _chart = c; }
 
+    internal Chart Chart => _chart;
+
+    /// <summary>Asks the chart of the axis, once it has one, to repaint.</summary>
+    internal void Repaint() { _chart?.Invalidate(); }
+
     internal bool IsShown => IsCustom || BoundSeries().Any();
 
     internal void Automatic()
@@ -271,7 +300,7 @@ namespace Steema.TeeChart
       auto = double.IsNaN(value) || Math.Abs(value) >= 1e300;
       field = value;
       AdjustRange();
-      _chart?.Invalidate();
+      Repaint();
     }
 
     private static int Round(double v)

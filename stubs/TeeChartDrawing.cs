@@ -12,20 +12,28 @@ namespace Steema.TeeChart.Drawing
   /// </summary>
   public class ChartPen
   {
+    private Color _color;
+    private int _width = 1;
+    private DashStyle _style = DashStyle.Solid;
+    private bool _visible = true;
+
     /// <summary>Creates a pen of the given colour.</summary>
-    public ChartPen(Color color) { Color = color; }
+    public ChartPen(Color color) { _color = color; }
+
+    /// <summary>Called after a value is set: the repaint of the chart whose part the pen is (none for a drawing pen).</summary>
+    internal Action Changed;
 
     /// <summary>Gets or sets the colour.</summary>
-    public Color Color { get; set; }
+    public Color Color { get { return _color; } set { _color = value; Changed?.Invoke(); } }
 
     /// <summary>Gets or sets the width in pixels (0 draws one pixel wide).</summary>
-    public int Width { get; set; } = 1;
+    public int Width { get { return _width; } set { _width = value; Changed?.Invoke(); } }
 
     /// <summary>Gets or sets the dash style.</summary>
-    public DashStyle Style { get; set; } = DashStyle.Solid;
+    public DashStyle Style { get { return _style; } set { _style = value; Changed?.Invoke(); } }
 
     /// <summary>Gets or sets whether the pen draws.</summary>
-    public bool Visible { get; set; } = true;
+    public bool Visible { get { return _visible; } set { _visible = value; Changed?.Invoke(); } }
 
     internal bool Draws => Visible && Color.A > 0;
 
@@ -100,12 +108,15 @@ namespace Steema.TeeChart.Drawing
   /// </summary>
   public class ChartFont
   {
+    private readonly Chart _chart;
     private Font _font;
     private float _size;
+    private Color _color = Color.Black;
 
     /// <summary>Creates a chart font from a GDI+ font.</summary>
     public ChartFont(Chart chart, Font font)
     {
+      _chart = chart;
       _font = font ?? Control.DefaultFont;
       _size = _font.SizeInPoints;
     }
@@ -121,14 +132,14 @@ namespace Steema.TeeChart.Drawing
     public float SizeFloat
     {
       get { return _size; }
-      set { if (value > 0) _size = value; }
+      set { if (value > 0) _size = value; Invalidate(); }
     }
 
     /// <summary>Gets or sets the text colour.</summary>
-    public Color Color { get; set; } = Color.Black;
+    public Color Color { get { return _color; } set { _color = value; Invalidate(); } }
 
     /// <summary>Asks the owning chart to repaint (the next paint uses the current values).</summary>
-    public void Invalidate() { }
+    public void Invalidate() { _chart?.Invalidate(); }
 
     internal Font DrawingFont
     {

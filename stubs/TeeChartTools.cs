@@ -20,8 +20,15 @@ namespace Steema.TeeChart.Tools
   /// </summary>
   public abstract class Tool
   {
+    private bool _active = true;
+
+    /// <summary>The chart that the tool asks to repaint when one of its values is set.</summary>
+    internal Chart Chart;
+
     /// <summary>Gets or sets whether the tool is drawn.</summary>
-    public bool Active { get; set; } = true;
+    public bool Active { get { return _active; } set { _active = value; Repaint(); } }
+
+    internal void Repaint() { Chart?.Invalidate(); }
 
     /// <summary>Gets or sets any object.</summary>
     public object Tag { get; set; }
@@ -68,12 +75,16 @@ namespace Steema.TeeChart.Tools
   public class AnnotationShape
   {
     private readonly Tool _owner;
+    private ChartFont _font;
+    private bool _visible = true;
+    private Color _color = Color.White;
     internal Rectangle Bounds;
 
     internal AnnotationShape(Chart c, Tool owner)
     {
       _owner = owner;
-      Font = new ChartFont(c, System.Windows.Forms.Control.DefaultFont);
+      _font = new ChartFont(c, System.Windows.Forms.Control.DefaultFont);
+      Pen = new ChartPen(Color.Black) { Changed = owner.Repaint };
     }
 
     private Rectangle Shown => _owner.Active ? Bounds : Rectangle.Empty;
@@ -85,19 +96,19 @@ namespace Steema.TeeChart.Tools
     public bool CustomPosition { get; set; }
 
     /// <summary>Gets the frame pen.</summary>
-    public ChartPen Pen { get; } = new ChartPen(Color.Black);
+    public ChartPen Pen { get; }
 
     /// <summary>Gets the shadow.</summary>
     public Shadow Shadow { get; } = new Shadow();
 
     /// <summary>Gets or sets the font of the text.</summary>
-    public ChartFont Font { get; set; }
+    public ChartFont Font { get { return _font; } set { _font = value; _owner.Repaint(); } }
 
     /// <summary>Gets or sets whether the box (background and frame) is drawn.</summary>
-    public bool Visible { get; set; } = true;
+    public bool Visible { get { return _visible; } set { _visible = value; _owner.Repaint(); } }
 
     /// <summary>Gets or sets the background colour.</summary>
-    public Color Color { get; set; } = Color.White;
+    public Color Color { get { return _color; } set { _color = value; _owner.Repaint(); } }
 
     /// <summary>Gets the left pixel of the box as last drawn (0 while the tool is not active).</summary>
     public int Left => Shown.Left;
@@ -115,21 +126,38 @@ namespace Steema.TeeChart.Tools
   /// <summary>The arrow head of a callout.</summary>
   public class CalloutArrow
   {
+    private readonly Tool _owner;
+    private Color _color = Color.Black;
+    private bool _visible;
+
+    internal CalloutArrow(Tool owner) { _owner = owner; }
+
     /// <summary>Gets or sets the colour of the connector line and head.</summary>
-    public Color Color { get; set; } = Color.Black;
+    public Color Color { get { return _color; } set { _color = value; _owner.Repaint(); } }
 
     /// <summary>Gets or sets whether the arrow is drawn.</summary>
-    public bool Visible { get; set; }
+    public bool Visible { get { return _visible; } set { _visible = value; _owner.Repaint(); } }
   }
 
   /// <summary>The connector of an annotation to a point.</summary>
   public class Callout
   {
+    private readonly Tool _owner;
+    private bool _visible;
+    private int _xPosition, _yPosition;
+
+    internal Callout(Tool owner)
+    {
+      _owner = owner;
+      Pen = new ChartPen(Color.Black) { Changed = owner.Repaint };
+      Arrow = new CalloutArrow(owner);
+    }
+
     /// <summary>Gets the line pen, used when the arrow is not visible.</summary>
-    public ChartPen Pen { get; } = new ChartPen(Color.Black);
+    public ChartPen Pen { get; }
 
     /// <summary>Gets the arrow.</summary>
-    public CalloutArrow Arrow { get; } = new CalloutArrow();
+    public CalloutArrow Arrow { get; }
 
     /// <summary>Gets or sets a 3D look (drawn flat here).</summary>
     public bool Dark3D { get; set; }
@@ -138,13 +166,13 @@ namespace Steema.TeeChart.Tools
     public bool Draw3D { get; set; }
 
     /// <summary>Gets or sets whether the connector is drawn.</summary>
-    public bool Visible { get; set; }
+    public bool Visible { get { return _visible; } set { _visible = value; _owner.Repaint(); } }
 
     /// <summary>Gets or sets the X pixel pointed at.</summary>
-    public int XPosition { get; set; }
+    public int XPosition { get { return _xPosition; } set { _xPosition = value; _owner.Repaint(); } }
 
     /// <summary>Gets or sets the Y pixel pointed at.</summary>
-    public int YPosition { get; set; }
+    public int YPosition { get { return _yPosition; } set { _yPosition = value; _owner.Repaint(); } }
   }
 
   /// <summary>
@@ -152,17 +180,25 @@ namespace Steema.TeeChart.Tools
   /// </summary>
   public class Annotation : Tool
   {
+    private string _text = string.Empty;
+    private int _left, _top;
+
     /// <summary>Creates an annotation for the chart (drawn once added to the chart's tools).</summary>
-    public Annotation(Chart c) { Shape = new AnnotationShape(c, this); }
+    public Annotation(Chart c)
+    {
+      Chart = c;
+      Shape = new AnnotationShape(c, this);
+      Callout = new Callout(this);
+    }
 
     /// <summary>Gets or sets the text.</summary>
-    public string Text { get; set; } = string.Empty;
+    public string Text { get { return _text; } set { _text = value; Repaint(); } }
 
     /// <summary>Gets or sets the left pixel of the box.</summary>
-    public int Left { get; set; }
+    public int Left { get { return _left; } set { _left = value; Repaint(); } }
 
     /// <summary>Gets or sets the top pixel of the box.</summary>
-    public int Top { get; set; }
+    public int Top { get { return _top; } set { _top = value; Repaint(); } }
 
     /// <summary>Gets or sets whether the box fits the text.</summary>
     public bool AutoSize { get; set; } = true;
@@ -174,7 +210,7 @@ namespace Steema.TeeChart.Tools
     public AnnotationShape Shape { get; }
 
     /// <summary>Gets the connector.</summary>
-    public Callout Callout { get; } = new Callout();
+    public Callout Callout { get; }
 
     internal override void Draw(Graphics3D g)
     {
