@@ -29,7 +29,19 @@ namespace LANNOLOR.Chart.TimeSeries
             dockPanel1.Dock = DockingStyle.Float;
             dockPanel1.Visibility = DockVisibility.Hidden;
 
-            // The panel edits the chart's own style through a presenter the chart listens to.
+            chartControl1.TimeSeriesChartStyle.TimeSeriesStyleCollection.CollectionChanged += TimeSeriesStyleCollection_CollectionChanged;
+            dockPanel1.DockChanged += DockPanel1_DockChanged;
+            dockPanel1.SizeChanged += DockPanel1_SizeChanged;
+        }
+
+        /// <summary>
+        /// Joins the panel to the chart: the panel edits the chart's own style through a presenter
+        /// the chart listens to. This is done once the view is loaded into its host, so that what
+        /// the host set up before showing it (a table of contents) is seen.
+        /// </summary>
+        protected override void OnLoad(System.EventArgs e)
+        {
+            base.OnLoad(e);
             var stylePresenter = new TimeSeriesStylePresenter
             {
                 ParentChart = chartControl1,
@@ -38,9 +50,6 @@ namespace LANNOLOR.Chart.TimeSeries
             };
             chartControl1.AssignPropertyChangedEvents(stylePresenter);
             propertyControl1.StylePresenter = stylePresenter;
-            chartControl1.TimeSeriesChartStyle.TimeSeriesStyleCollection.CollectionChanged += TimeSeriesStyleCollection_CollectionChanged;
-            dockPanel1.DockChanged += DockPanel1_DockChanged;
-            dockPanel1.SizeChanged += DockPanel1_SizeChanged;
         }
 
         public ChartTimeSeries ChartTimeSeries

@@ -227,22 +227,26 @@ namespace LANNOLOR.Chart.TimeSeries.Tests
             return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Descendants(x)));
         }
 
+        /// <summary>Hosted as a program hosts it: the contents list is set on a new view's style before the form is shown.</summary>
         [Test]
         public void ContentsListAndItemsTabEditEachOther()
         {
             var toc = new TableOfContent();
-            ShowChart(toc);
+            var view = new TimeSeriesChartView();
+            view.ChartTimeSeries.TimeSeriesChartStyle.TableOfContent = toc;
+            TestHost.Show(view);
+            _chart = view.ChartTimeSeries;
+            _panel = Field<PropertyControl>(view, "propertyControl1");
+            _style = new TimeSeriesStyle { Name = "a", TitleText = "a", LineColor = Color.Blue };
+            _chart.PlotTimeSeries(TestHost.Series("a", "m", 1, 5, 3), _style);
             var appearance = new StyleAppearance { DrawingIndex = 1 };
             appearance.Assign(_style);
             toc.StyleAppeareanceList.Add(appearance);
             toc.UpdateContent();
-            ShowPanel();
 
-            appearance.LineColor = Color.Red;
-            typeof(TableOfContent).GetMethod("Raise", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(toc, new object[] { appearance, Trigger.LineColor });
-            Assert.AreEqual(Color.Red, _style.LineColor);
-            Assert.AreEqual(Color.Red, Line.Pen.Color);
+            Descendants(toc).OfType<CheckedListBox>().Single().SetItemChecked(0, false);
+            Assert.IsFalse(_style.LineVisible);
+            Assert.IsFalse(Line.Active);
 
             Editor<SpinEdit>("itemsControl1", "spinEditLineWidth").Value = 3;
             Assert.AreEqual(3, appearance.Width);
