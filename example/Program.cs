@@ -41,7 +41,11 @@ namespace Example
                     var appearance = new StyleAppearance { Name = data.Name, Title = data.Name, Visible = true, Width = 2 };
                     toc.StyleAppeareanceList.Add(appearance);
                     var style = appearance.AsTimeSeriesStyle();
+                    style.FileName = Path.GetFileName(file);
+                    style.TsItem = data.Name;
                     view.ChartTimeSeries.PlotTimeSeries(data, style);
+                    // The style keeps the colour the chart chose for the line.
+                    style.LineColor = view.ChartTimeSeries.GetTimeSeriesStyle(data).LineColor;
                     appearance.Assign(view.ChartTimeSeries.GetTimeSeriesStyle(data));
                     plotted.Add(Tuple.Create(view.ChartTimeSeries, data, appearance, style));
                 }
