@@ -15,11 +15,17 @@ namespace LANNOLOR.Chart.TimeSeries.PropertyControls
         /// </summary>
         public PropertyForm()
         {
+            SuspendLayout();
             _propertyControl = new PropertyControl { Dock = DockStyle.Fill };
             Controls.Add(_propertyControl);
             Text = Resources.DialogTitle;
-            ClientSize = new System.Drawing.Size(480, 500);
+            // Room for the largest designed tab, the Items tab (539 x 525), below the tab strip;
+            // scaled with the font as the tabs are.
+            AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            AutoScaleMode = AutoScaleMode.Font;
+            ClientSize = new System.Drawing.Size(545, 553);
             StartPosition = FormStartPosition.CenterScreen;
+            ResumeLayout(false);
         }
 
         /// <summary>
