@@ -45,8 +45,9 @@ namespace Example
                     style.TsItem = data.Name;
                     view.ChartTimeSeries.PlotTimeSeries(data, style);
                     // The style keeps the colour the chart chose for the line.
-                    style.LineColor = view.ChartTimeSeries.GetTimeSeriesStyle(data).LineColor;
-                    appearance.Assign(view.ChartTimeSeries.GetTimeSeriesStyle(data));
+                    var shown = view.ChartTimeSeries.GetTimeSeriesStyle(data);
+                    style.LineColor = shown.LineColor;
+                    appearance.Assign(shown);
                     plotted.Add(Tuple.Create(view.ChartTimeSeries, data, appearance, style));
                 }
             }

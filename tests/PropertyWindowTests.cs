@@ -35,14 +35,13 @@ namespace LANNOLOR.Chart.TimeSeries.Tests
             _panel = null;
         }
 
-        /// <summary>A shown chart with series "a" (1, 5, 3 in m) and, with a contents list given, the list set on its style.</summary>
-        private void ShowChart(TableOfContent toc = null)
+        /// <summary>A shown chart with series "a" (1, 5, 3 in m).</summary>
+        private void ShowChart()
         {
             _chart = new ChartTimeSeries();
             TestHost.Show(_chart);
             _style = new TimeSeriesStyle { Name = "a", TitleText = "a", LineColor = Color.Blue };
             _chart.PlotTimeSeries(TestHost.Series("a", "m", 1, 5, 3), _style);
-            _chart.TimeSeriesChartStyle.TableOfContent = toc;
             TestHost.Pump();
         }
 
