@@ -67,6 +67,14 @@ namespace LANNOLOR.Chart.TimeSeries
         // Remember series style items
         var oldTsStyles = _timeSeriesChartStyle == null ? new ObservableCollection<TimeSeriesStyle>() : _timeSeriesChartStyle.TimeSeriesStyleCollection;
 
+        // The old style no longer drives this chart.
+        if (_timeSeriesChartStyle != null)
+        {
+          _timeSeriesChartStyle.SequenceChanged -= TimeSeriesChartStyle_SequenceChanged;
+          _timeSeriesChartStyle.TimeSeriesLabelCollection.CollectionChanged -= TimeSeriesLabelList_CollectionChanged;
+          _timeSeriesChartStyle.TimeSeriesStyleCollection.CollectionChanged -= TimeSeriesStyleCollection_CollectionChanged;
+        }
+
         // Update the chart style instance
         _timeSeriesChartStyle = value;
 
@@ -176,10 +184,10 @@ namespace LANNOLOR.Chart.TimeSeries
         return;
       }
       var axis = TsChart.Axes.Bottom;
-      // Shifts the range so its midpoint is x while keeping the width. Example: range 10..20
-      // centered at 30 gives offset 15 and range 25..35.
-      var offset = x - (axis.MaxXValue + axis.MinXValue) / 2;
-      TsChart.Axes.Bottom.SetMinMax(axis.MinXValue + offset, axis.MaxXValue + offset);
+      // Shifts the shown range so its midpoint is x while keeping the width. Example: range
+      // 10..20 centered at 30 gives offset 15 and range 25..35.
+      var offset = x - (axis.Maximum + axis.Minimum) / 2;
+      TsChart.Axes.Bottom.SetMinMax(axis.Minimum + offset, axis.Maximum + offset);
       _axisTimeFrame.Visible = true;
     }
 
@@ -314,12 +322,15 @@ namespace LANNOLOR.Chart.TimeSeries
     public void AssignPropertyChangedEvents(TimeSeriesStylePresenter timeSeriesStylePresenter)
     {
       // Only the first Y axis style is subscribed directly. Others are hooked through
-      // YAxisCurrentChanged when they are selected.
+      // YAxisCurrentChanged when they are selected. The style objects outlive the presenters, so
+      // they are subscribed once however often this runs.
       TimeSeriesStylePresenter = timeSeriesStylePresenter;
+      TimeSeriesStylePresenter.TimeSeriesChartStyle.PropertyChanged -= TimeSeriesChartStyle_PropertyChanged;
       TimeSeriesStylePresenter.TimeSeriesChartStyle.PropertyChanged += TimeSeriesChartStyle_PropertyChanged;
       TimeSeriesStylePresenter.TimeSeriesStyleCurrentChanged += TimeSeriesStylePresenter_TimeSeriesStyleCurrentChanged;
       TimeSeriesStylePresenter.TimeSeriesXAxisChanged += TimeSeriesStylePresenter_TimeSeriesXAxisChanged;
       TimeSeriesStylePresenter.YAxisCurrentChanged += TimeSeriesStylePresenter_YAxisCurrentChanged;
+      TimeSeriesStylePresenter.TimeSeriesChartStyle.YAxisList[0].PropertyChanged -= TimeSeriesStylePresenter_YAxisStyleCurrentChanged;
       TimeSeriesStylePresenter.TimeSeriesChartStyle.YAxisList[0].PropertyChanged += TimeSeriesStylePresenter_YAxisStyleCurrentChanged;
       TimeSeriesStylePresenter.GridStyleChanged += TimeSeriesStylePresenter_GridStyleChanged;
       TimeSeriesStylePresenter.LegendChanged += TimeSeriesStylePresenter_LegendChanged;
@@ -688,8 +699,8 @@ namespace LANNOLOR.Chart.TimeSeries
     {
       var label = sender as TimeSeriesLabel;
       if (label == null) return;
-      // Subscribes each time the label becomes current, so repeated selection adds repeated
-      // handlers.
+      // Subscribed once, however often the label becomes current.
+      label.PropertyChanged -= Label_PropertyChanged;
       label.PropertyChanged += Label_PropertyChanged;
     }
 
@@ -708,6 +719,7 @@ namespace LANNOLOR.Chart.TimeSeries
       var yAxis = sender as YAxis;
       if (yAxis == null) return;
 
+      yAxis.PropertyChanged -= TimeSeriesStylePresenter_YAxisStyleCurrentChanged;
       yAxis.PropertyChanged += TimeSeriesStylePresenter_YAxisStyleCurrentChanged;
     }
 
@@ -1055,6 +1067,7 @@ namespace LANNOLOR.Chart.TimeSeries
 
       if (timeSeriesStyle == null) return;
 
+      timeSeriesStyle.PropertyChanged -= TimeSeriesStyleCurrent_PropertyChanged;
       timeSeriesStyle.PropertyChanged += TimeSeriesStyleCurrent_PropertyChanged;
 
       // An empty property name reapplies the whole style when the item becomes current.
@@ -1072,8 +1085,8 @@ namespace LANNOLOR.Chart.TimeSeries
       if (timeSeriesStyle == null)
         return;
       var lines = Chart.Series.OfType<TimeSeriesLine>().ToList();
-      // Matched by name prefix, so the first line whose name starts with the style's name wins.
-      var tsLine = lines.Find(l => l.Name.StartsWith(timeSeriesStyle.Name)); // adapt it to the pie series too
+      // Matched by name, which identifies the series.
+      var tsLine = lines.Find(l => l.Name == timeSeriesStyle.Name); // adapt it to the pie series too
       if (tsLine == null)
         return;
       tsLine.Style.Assign(timeSeriesStyle);
@@ -1158,7 +1171,7 @@ namespace LANNOLOR.Chart.TimeSeries
       var series = sender as SeriesStyle;
       if (series == null) return;
       var lines = Chart.Series.OfType<TimeSeriesLine>().ToList();
-      var tsLine = lines.Find(l => l.Name.StartsWith(series.Name)); // adapt it to the pie series too
+      var tsLine = lines.Find(l => l.Name == series.Name); // adapt it to the pie series too
       if (tsLine == null) return;
       OrderTimeSeriesLine(tsLine, e.MoveUp);
     }

@@ -77,18 +77,18 @@ namespace LANNOLOR.Chart.TimeSeries
                 System.Drawing.Point pos = new System.Drawing.Point(mousePos.X, Control.MousePosition.Y);
                 int xPanel = 400; int yPanel = 500;
                 int x = Control.MousePosition.X; int y = Control.MousePosition.Y;
-                // Overflow is tested against the primary screen and clamped within the working
-                // area. For example, with the mouse at x 1700 and a working area 1920 wide, 1700 +
-                // 400 > 1920, so x becomes 1920 - 400 = 1520.
-                if (x + xPanel > Screen.PrimaryScreen.Bounds.Width)
+                // Overflow is tested against the working area of the screen under the mouse and
+                // clamped within it. For example, with the mouse at x 1700 and a working area from
+                // 0 to 1920, 1700 + 400 > 1920, so x becomes 1920 - 400 = 1520.
+                if (x + xPanel > Screen.GetWorkingArea(pos).Right)
                 {
                     System.Drawing.Rectangle scr = Screen.GetWorkingArea(pos);
-                    x = scr.Width - xPanel;
+                    x = scr.Right - xPanel;
                 }
-                if (y + yPanel > Screen.PrimaryScreen.Bounds.Height)
+                if (y + yPanel > Screen.GetWorkingArea(pos).Bottom)
                 {
                     System.Drawing.Rectangle scr = Screen.GetWorkingArea(pos);
-                    y = scr.Height - yPanel;       
+                    y = scr.Bottom - yPanel;       
                 }
 
                 dockPanel1.FloatLocation = new System.Drawing.Point(x, y);

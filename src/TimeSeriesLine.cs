@@ -23,6 +23,7 @@ namespace LANNOLOR.Chart.TimeSeries
         private DataValueType _tstype;
         private int _oldX;
         private int _oldY;
+        private bool _oldValid;
         private int _zeroY;
         private int _accY;
         private double _xincr;
@@ -45,6 +46,7 @@ namespace LANNOLOR.Chart.TimeSeries
             _style = new TimeSeriesStyle() { Tag = this };
             _oldX = 0;
             _oldY = 0;
+            _oldValid = false;
             _zeroY = 0;
             _accY = 0;
             _xincr = 0;
@@ -169,10 +171,9 @@ namespace LANNOLOR.Chart.TimeSeries
             if (!Style.LineVisible)
                 return;
 
-            // Points that fall within one axis unit of the previous pixel position are skipped to
-            // thin dense data, but the first visible point is always drawn. This compares data
-            // values with pixel positions.
-            if (index != FirstVisibleIndex && Math.Abs(XValues[index] - _oldX) <= _xincr && Math.Abs(YValues[index] - _oldY) <= _yincr) return;
+            // Points that fall within one pixel of the previously drawn point are skipped to thin
+            // dense data, but the first visible point is always drawn.
+            if (index != FirstVisibleIndex && Math.Abs(XValues[index] - GetHorizAxis.CalcPosPoint(_oldX)) <= _xincr && Math.Abs(YValues[index] - GetVertAxis.CalcPosPoint(_oldY)) <= _yincr) return;
 
             // The shared Graphics3D pen and brush are swapped for this series and restored in
             // finally, so later series are not affected.
@@ -182,11 +183,13 @@ namespace LANNOLOR.Chart.TimeSeries
             {
                 int xpix = GetHorizAxis.CalcXPosValue(XValues[index]);
                 int ypix = GetVertAxis.CalcYPosValue(YValues[index]);
-                // A missing value draws no segment, but _oldX and _oldY still move to its
-                // position, so the next segment starts from there.
+                // A missing value draws no segment, and no segment starts from it: only the
+                // accumulated types, which start from the last valid Y or the zero line, go on
+                // across it. It gets no pointer either.
                 bool validvalue = Math.Abs(_nullValue - YValues[index]) >= Floatmin;
+                bool joined = validvalue && (_oldValid || TSType == DataValueType.Accumulated || TSType == DataValueType.StepAccumulated);
 
-                if (Style.PointerVisible && index == FirstVisibleIndex)
+                if (Style.PointerVisible && index == FirstVisibleIndex && _oldValid)
                 {
                     Chart.Graphics3D.Pen = Pointer.Pen;
                     Chart.Graphics3D.Brush = Pointer.Brush;
@@ -198,7 +201,7 @@ namespace LANNOLOR.Chart.TimeSeries
                 Chart.Graphics3D.Brush = bBrush;
                 if (Style.PolygonFill)
                 {
-                    if (validvalue)
+                    if (joined)
                     {
                         switch (TSType)
                         {
@@ -234,10 +237,8 @@ namespace LANNOLOR.Chart.TimeSeries
                                 }
                                 break;
                             case DataValueType.Accumulated:
-                                // This call changes _accY, so the outline pass below starts from
-                                // the updated value and not the previous point.
+                                // _accY is moved on by the outline pass below.
                                 Chart.Graphics3D.Line(_oldX, _accY, xpix, ypix);
-                                _accY = ypix;
                                 break;
                             case DataValueType.StepAccumulated:
                                 Chart.Graphics3D.Line(_oldX, _zeroY, xpix, ypix);
@@ -254,7 +255,7 @@ namespace LANNOLOR.Chart.TimeSeries
                         }
                     }
                 }
-                if (validvalue)
+                if (joined)
                 {
                     switch (TSType)
                     {
@@ -293,12 +294,14 @@ namespace LANNOLOR.Chart.TimeSeries
                     Chart.Graphics3D.Brush = Pointer.Brush;
                     // Each call draws the previous point's marker; the last visible point has no
                     // successor, so it is drawn here as well.
-                    Pointer.Draw(Chart.Graphics3D, _oldX, _oldY, Pointer.Color);
-                    if (index == LastVisibleIndex)
+                    if (_oldValid)
+                        Pointer.Draw(Chart.Graphics3D, _oldX, _oldY, Pointer.Color);
+                    if (index == LastVisibleIndex && validvalue)
                         Pointer.Draw(Chart.Graphics3D, xpix, ypix, Pointer.Color);
                 }
                 _oldX = xpix;
                 _oldY = ypix;
+                _oldValid = validvalue;
             }
             finally
             {
@@ -313,8 +316,9 @@ namespace LANNOLOR.Chart.TimeSeries
 
             double pos0X = GetHorizAxis.CalcPosPoint(0), pos0Y = GetVertAxis.CalcPosPoint(0);
             double pos1X = GetHorizAxis.CalcPosPoint(1), pos1Y = GetVertAxis.CalcPosPoint(1);
-            // One axis unit in pixels, used as the threshold for skipping points in DrawValue. For
-            // example, if 0 maps to pixel 100 and 1 maps to 103, the threshold is 3.
+            // The axis values one pixel spans, used as the threshold for skipping points in
+            // DrawValue. For example, if pixel 0 shows 100 and pixel 1 shows 103, the threshold
+            // is 3.
             _xincr = Math.Abs(pos1X - pos0X);
             _yincr = Math.Abs(pos1Y - pos0Y);
 
@@ -324,6 +328,7 @@ namespace LANNOLOR.Chart.TimeSeries
 
             _oldX = GetHorizAxis.CalcPosValue(XValues[first]);
             _oldY = GetVertAxis.CalcPosValue(YValues[first]);
+            _oldValid = Math.Abs(_nullValue - YValues[first]) >= Floatmin;
             _zeroY = GetVertAxis.CalcPosValue(0);
             _accY = _oldY;
         }

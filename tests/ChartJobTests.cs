@@ -79,6 +79,19 @@ namespace LANNOLOR.Chart.TimeSeries.Tests
             Assert.AreEqual("", style.YAxisList[1].TitleText);
         }
 
+        /// <summary>Paints the chart and tells, for each pixel, whether it or a neighbour is red.</summary>
+        private bool[] RedAt(params Point[] pixels)
+        {
+            Paint();
+            var tee = _chart.Chart;
+            using (var bmp = new Bitmap(tee.Width, tee.Height))
+            {
+                tee.DrawToBitmap(bmp, new Rectangle(0, 0, tee.Width, tee.Height));
+                Func<Color, bool> red = c => c.R > 200 && c.G < 100 && c.B < 100; // lines are drawn smoothed
+                return pixels.Select(p => Enumerable.Range(0, 9).Any(i => red(bmp.GetPixel(p.X + i % 3 - 1, p.Y + i / 3 - 1)))).ToArray();
+            }
+        }
+
         [Test]
         public void Job1_StepAccumulatedSeriesPaintsItsDrops()
         {
@@ -88,14 +101,43 @@ namespace LANNOLOR.Chart.TimeSeries.Tests
             Paint();
 
             var tee = _chart.Chart;
-            using (var bmp = new Bitmap(tee.Width, tee.Height))
-            {
-                tee.DrawToBitmap(bmp, new Rectangle(0, 0, tee.Width, tee.Height));
-                var x = tee.Axes.Bottom.CalcXPosValue(rain.XValues[2]);
-                var y = (tee.Axes.Left.CalcYPosValue(10) + tee.Axes.Left.CalcYPosValue(0)) / 2;
-                var red = Enumerable.Range(x - 1, 3).Any(px => bmp.GetPixel(px, y).ToArgb() == Color.Red.ToArgb());
-                Assert.IsTrue(red, "no vertical drop drawn at the third point");
-            }
+            var x = tee.Axes.Bottom.CalcXPosValue(rain.XValues[2]);
+            var y = (tee.Axes.Left.CalcYPosValue(10) + tee.Axes.Left.CalcYPosValue(0)) / 2;
+            Assert.IsTrue(RedAt(new Point(x, y))[0], "no vertical drop drawn at the third point");
+        }
+
+        [Test]
+        public void Job1_FilledAccumulatedSeriesRisesWithoutFlatSteps()
+        {
+            var volume = TestHost.Series("volume", "m3", 0, 10, 20);
+            volume.TsType = DataValueType.Accumulated;
+            _chart.PlotTimeSeries(volume, new TimeSeriesStyle { Name = "volume", LineColor = Color.Red, PolygonFill = true, PolygonFillColor = Color.Blue });
+            _chart.Chart.Axes.Left.SetMinMax(0, 30);
+            Paint();
+
+            var tee = _chart.Chart;
+            var x = (tee.Axes.Bottom.CalcXPosValue(volume.XValues[1]) + tee.Axes.Bottom.CalcXPosValue(volume.XValues[2])) / 2;
+            var red = RedAt(new Point(x, tee.Axes.Left.CalcYPosValue(15)), new Point(x, tee.Axes.Left.CalcYPosValue(20)));
+            Assert.IsTrue(red[0], "no rising line between the second and third point");
+            Assert.IsFalse(red[1], "a flat line at the third point's value");
+        }
+
+        [Test]
+        public void Job1_MissingValueLeavesAGapWithNoPointer()
+        {
+            var level = TestHost.Series("level", "m", 2, 0, 8);
+            level.YValues[1] = level.NullValue;
+            _chart.PlotTimeSeries(level, new TimeSeriesStyle { Name = "level", LineColor = Color.Red, PointerVisible = true, PointerSize = 8, PointerFillStyle = PointerFillStyle.Use_Series_color });
+            _chart.Chart.Axes.Left.SetMinMax(-5, 10);
+            Paint();
+
+            var tee = _chart.Chart;
+            int x1 = tee.Axes.Bottom.CalcXPosValue(level.XValues[1]), x2 = tee.Axes.Bottom.CalcXPosValue(level.XValues[2]);
+            var red = RedAt(new Point(x2 - 2, tee.Axes.Left.CalcYPosValue(8)), new Point(x1, tee.Axes.Left.CalcYPosValue(0)),
+                new Point((x1 + x2) / 2, tee.Axes.Left.CalcYPosValue(4)));
+            Assert.IsTrue(red[0], "no pointer at the last point");
+            Assert.IsFalse(red[1], "a pointer at the missing value");
+            Assert.IsFalse(red[2], "a line from the missing value");
         }
 
         [Test]
@@ -169,6 +211,7 @@ namespace LANNOLOR.Chart.TimeSeries.Tests
         {
             _chart.PlotTimeSeries(TestHost.Series("a", "m", 1, 2, 3, 4, 5), new TimeSeriesStyle { Name = "a" });
             var bottom = _chart.Chart.Axes.Bottom;
+            bottom.SetMinMax(Start.AddHours(1).ToOADate(), Start.AddHours(2).ToOADate());
             var width = bottom.Maximum - bottom.Minimum;
             var x = Start.AddDays(2).ToOADate();
 

@@ -110,6 +110,24 @@ namespace LANNOLOR.Chart.TimeSeries.Tests
             Assert.AreEqual("[m]", style.YAxisList[0].TitleText);
         }
 
+        [Test]
+        public void StyleEditReachesTheLineOfItsNameOnly()
+        {
+            var chart = new ChartTimeSeries();
+            var presenter = TestHost.Presenter(chart);
+            var longer = TestHost.Series("level2", "m", 1);
+            var shorter = TestHost.Series("level", "m", 1);
+            chart.PlotTimeSeries(longer, new TimeSeriesStyle { Name = "level2", LineWidth = 1 });
+            var style = new TimeSeriesStyle { Name = "level", LineWidth = 1 };
+            chart.PlotTimeSeries(shorter, style);
+
+            presenter.TimeSeriesStyleCurrent = style;
+            style.LineWidth = 5;
+
+            Assert.AreEqual(5, chart.GetTimeSeriesStyle(shorter).LineWidth);
+            Assert.AreEqual(1, chart.GetTimeSeriesStyle(longer).LineWidth);
+        }
+
         [TestCase(3, 0, true, "abc")]
         [TestCase(3, 0, false, "bac")]
         [TestCase(3, 1, true, "bac")]
