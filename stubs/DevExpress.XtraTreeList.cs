@@ -163,9 +163,10 @@ namespace DevExpress.XtraTreeList
 
         protected override void OnFocusChanged(object oldRecord, int newIndex)
         {
-            // No event when the same object stays focused (a re-sort) or when no node is left.
-            if (newIndex < 0 || ReferenceEquals(oldRecord, Records[newIndex])) return;
-            FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(Nodes[newIndex]));
+            // No event when the same object stays focused (a re-sort); a null node when the last
+            // one is gone.
+            if (ReferenceEquals(oldRecord, newIndex < 0 ? null : Records[newIndex])) return;
+            FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(newIndex < 0 ? null : Nodes[newIndex]));
         }
 
         protected override void OnCellEdited(int rowIndex)

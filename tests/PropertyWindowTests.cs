@@ -164,6 +164,19 @@ namespace LANNOLOR.Chart.TimeSeries.Tests
         }
 
         [Test]
+        public void TabsWithoutAPresenterIgnoreEditsAndChanges()
+        {
+            ShowChart();
+            var presenter = TestHost.Presenter(_chart);
+            var yAxisTab = new YAxisControl { TimeSeriesStylePresenter = presenter };
+            yAxisTab.TimeSeriesStylePresenter = null;
+            var itemsTab = new ItemsControl();
+
+            Assert.DoesNotThrow(() => Field<SpinEdit>(itemsTab, "spinEditPolygonFillTransparency").Value = 10);
+            Assert.DoesNotThrow(() => _chart.RemoveTimeSeries((TimeSeriesData)Line.Tag));
+        }
+
+        [Test]
         public void TitlesItemsAndLegendEditsReachTheChart()
         {
             ShowChart();

@@ -167,8 +167,8 @@ namespace LANNOLOR.Chart.TimeSeries.PropertyControls
             this.radioGroupAxisY.Name = "radioGroupAxisY";
             this.radioGroupAxisY.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
             this.radioGroupAxisY.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.RadioGroupItem[] {
-            new DevExpress.XtraEditors.Controls.RadioGroupItem(true, "Left axis (Y1)"),
-            new DevExpress.XtraEditors.Controls.RadioGroupItem(true, "Right axis (Y2)")});
+            new DevExpress.XtraEditors.Controls.RadioGroupItem(0, "Left axis (Y1)"),
+            new DevExpress.XtraEditors.Controls.RadioGroupItem(1, "Right axis (Y2)")});
             this.radioGroupAxisY.Properties.SelectedIndexChanged += new System.EventHandler(this.RadioGroupAxisY_Properties_SelectedIndexChanged);
             this.radioGroupAxisY.Size = new System.Drawing.Size(206, 50);
             this.radioGroupAxisY.TabIndex = 5;

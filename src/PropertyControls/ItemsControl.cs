@@ -369,7 +369,7 @@ namespace LANNOLOR.Chart.TimeSeries.PropertyControls
             groupControl1.Visible = enabled;
             groupControl2.Visible = enabled;
 
-            UpdateControls();
+            if (enabled) UpdateControls();
         }
 
         private void UpdateControls()
@@ -674,6 +674,8 @@ namespace LANNOLOR.Chart.TimeSeries.PropertyControls
 
         private void SpinEditPolygonFillTransparency_EditValueChanged(object sender, EventArgs e)
         {
+            if (StylePresenter == null) return;
+
             treeList1.BeginUpdate();
             var editor = ((SpinEdit)sender);
             StylePresenter.TimeSeriesStyleCurrent.PolygonFillTransparency = (int)editor.Value;

@@ -90,6 +90,7 @@ namespace LANNOLOR.Chart.TimeSeries.PropertyControls
 
         private void _timeSeriesStylePresenter_YAxisCurrentChanged(object sender, EventArgs e)
         {
+            _timeSeriesStylePresenter.YAxisCurrent.PropertyChanged -= YAxisCurrent_PropertyChanged;
             _timeSeriesStylePresenter.YAxisCurrent.PropertyChanged += YAxisCurrent_PropertyChanged;
             YAxisCurrent_PropertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs("LabelDecimalCount"));
         }
@@ -212,9 +213,9 @@ namespace LANNOLOR.Chart.TimeSeries.PropertyControls
             dateEditXAxisValue.DateTime = timeSeriesLabel.PositionXDateTime;
             comboBoxEditYAxis.SelectedIndex = timeSeriesLabel.PositionYAxis;
             textEditYAxisValue.EditValue = timeSeriesLabel.PositionY;
-            // The Y value mask shows as many decimals as the current axis labels; for example, a
-            // LabelDecimalCount of 3 gives "n3".
-            textEditYAxisValue.Properties.Mask.EditMask = string.Format("n{0}", _timeSeriesStylePresenter.YAxisCurrent.LabelDecimalCount);
+            // The Y value mask shows as many decimals as the labels of the label's axis; for
+            // example, a LabelDecimalCount of 3 gives "n3".
+            textEditYAxisValue.Properties.Mask.EditMask = string.Format("n{0}", _timeSeriesStylePresenter.TimeSeriesChartStyle.YAxisList[timeSeriesLabel.PositionYAxis].LabelDecimalCount);
             UpdateButtonUpDown();
         }
 
@@ -287,10 +288,13 @@ namespace LANNOLOR.Chart.TimeSeries.PropertyControls
 
         private void ButtonEditLabelFont_ButtonClick(object sender, ButtonPressedEventArgs e)
         {
-            var fontDialog = new FontDialog {Font = _timeSeriesStylePresenter.TimeSeriesLabelCurrent.LabelFont};
-            if (fontDialog.ShowDialog() != DialogResult.OK) 
-                return;
-            var font = fontDialog.Font;
+            Font font;
+            using (var fontDialog = new FontDialog {Font = _timeSeriesStylePresenter.TimeSeriesLabelCurrent.LabelFont})
+            {
+                if (fontDialog.ShowDialog() != DialogResult.OK) 
+                    return;
+                font = fontDialog.Font;
+            }
             _timeSeriesStylePresenter.TimeSeriesLabelCurrent.LabelFont = font;
             var size = ((ButtonEdit) sender).Font.Size;
             ((ButtonEdit) sender).Font = new Font(font.Name, size, font.Style, font.Unit);
@@ -393,19 +397,25 @@ namespace LANNOLOR.Chart.TimeSeries.PropertyControls
         private void BarButtonItemSave_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             // FilterIndex is 1-based, so the first filter in the list is preselected.
-            SaveFileDialog saveFileDialog1 = new SaveFileDialog {Filter = Resources.FileFilterPfs + '|' + Resources.FileFilterXml + '|' + Resources.FileFilterAllFiles, FilterIndex = 1};
-            if (saveFileDialog1.ShowDialog() != DialogResult.OK) 
-                return;
-            PropertyIoHelper.Write(_timeSeriesStylePresenter.TimeSeriesChartStyle.TimeSeriesLabelCollection, saveFileDialog1.FileName);
+            using (SaveFileDialog saveFileDialog1 = new SaveFileDialog {Filter = Resources.FileFilterPfs + '|' + Resources.FileFilterXml + '|' + Resources.FileFilterAllFiles, FilterIndex = 1})
+            {
+                if (saveFileDialog1.ShowDialog() != DialogResult.OK) 
+                    return;
+                PropertyIoHelper.Write(_timeSeriesStylePresenter.TimeSeriesChartStyle.TimeSeriesLabelCollection, saveFileDialog1.FileName);
+            }
         }
 
         private void BarButtonItemLoad_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            OpenFileDialog openFileDialog1 = new OpenFileDialog {Filter = Resources.FileFilterPfs + '|' + Resources.FileFilterXml + '|' + Resources.FileFilterAllFiles, FilterIndex = 1};
-            if (openFileDialog1.ShowDialog() != DialogResult.OK) 
-                return;
+            string fileName;
+            using (OpenFileDialog openFileDialog1 = new OpenFileDialog {Filter = Resources.FileFilterPfs + '|' + Resources.FileFilterXml + '|' + Resources.FileFilterAllFiles, FilterIndex = 1})
+            {
+                if (openFileDialog1.ShowDialog() != DialogResult.OK) 
+                    return;
+                fileName = openFileDialog1.FileName;
+            }
             // Loaded labels are appended to the existing ones, not swapped in for them.
-            var timeSeriesChartStyle = PropertyIoHelper.Read(openFileDialog1.FileName);
+            var timeSeriesChartStyle = PropertyIoHelper.Read(fileName);
             foreach (var timeSeriesLabel in timeSeriesChartStyle.TimeSeriesLabelCollection)
                 _timeSeriesStylePresenter.TimeSeriesChartStyle.TimeSeriesLabelCollection.Add(timeSeriesLabel);
             if (_timeSeriesStylePresenter.TimeSeriesChartStyle.TimeSeriesLabelCollection.Any())

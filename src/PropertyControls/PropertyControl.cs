@@ -218,11 +218,13 @@ namespace LANNOLOR.Chart.TimeSeries.PropertyControls
             Font font = propertyGridControl1.FocusedRow.Properties.Value as Font;
             if (font == null) return;
 
-            FontDialog fontDialog = new FontDialog { Font = font };
-            // Cancelling the dialog leaves the font unchanged.
-            if (fontDialog.ShowDialog(this) == DialogResult.OK)
+            using (FontDialog fontDialog = new FontDialog { Font = font })
             {
-                propertyGridControl1.FocusedRow.Properties.Value = fontDialog.Font;
+                // Cancelling the dialog leaves the font unchanged.
+                if (fontDialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    propertyGridControl1.FocusedRow.Properties.Value = fontDialog.Font;
+                }
             }
 
         }
@@ -822,11 +824,11 @@ namespace LANNOLOR.Chart.TimeSeries.PropertyControls
 
 		private void SimpleButtonWriteFile_Click(object sender, EventArgs e)
 		{
-			SaveFileDialog saveFileDialog = new SaveFileDialog
+			using (SaveFileDialog saveFileDialog = new SaveFileDialog
 													{
 														Filter = Resources.FileFilterPfs + "|" + Resources.FileFilterAllFiles,
 														FilterIndex = 1
-													};
+													})
 			if (saveFileDialog.ShowDialog() == DialogResult.OK)
 			{
 				TimeSeriesChartStyle style = _stylePresenter.TimeSeriesChartStyle;
@@ -836,20 +838,25 @@ namespace LANNOLOR.Chart.TimeSeries.PropertyControls
 
 		private void SimpleButtonReadFile_Click(object sender, EventArgs e)
 		{
-			OpenFileDialog openFileDialog = new OpenFileDialog
+			string fileName;
+			using (OpenFileDialog openFileDialog = new OpenFileDialog
 												{
 													Filter = Resources.FileFilterPfs + "|" + Resources.FileFilterAllFiles,
 													FilterIndex = 1
-												};
-
-			if (openFileDialog.ShowDialog() != DialogResult.OK)
+												})
 			{
-				return;
+				if (openFileDialog.ShowDialog() != DialogResult.OK)
+				{
+					return;
+				}
+				fileName = openFileDialog.FileName;
 			}
 
 			// A loaded style has its intervals refitted to the current data before it is assigned,
 			// so axis ranges from the file are replaced whenever the parent is a ChartTimeSeries.
-			TimeSeriesChartStyle style = TimeSeriesChartStyle.Read(openFileDialog.FileName);
+			// Only a .pfs file gives a style; another file changes nothing.
+			TimeSeriesChartStyle style = TimeSeriesChartStyle.Read(fileName);
+			if (style == null) return;
 			FitStyle(style);
 			_stylePresenter.TimeSeriesChartStyle.Assign(style);
 			foreach (TimeSeriesStyle timeSeriesStyle in _stylePresenter.TimeSeriesChartStyle.TimeSeriesStyleCollection)

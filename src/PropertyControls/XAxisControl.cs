@@ -25,12 +25,15 @@ namespace LANNOLOR.Chart.TimeSeries.PropertyControls
             get { return _timeSeriesStylePresenter; }
             set
             {
-                // A null presenter only clears the field; no handlers are attached and the
-                // controls keep their current values.
+                // The previous presenter and chart are left first. A null presenter then only
+                // clears the field; no handlers are attached and the controls keep their current
+                // values.
+                if (_timeSeriesStylePresenter != null)
+                    _timeSeriesStylePresenter.TimeSeriesChartStyle.TimeSeriesXAxis.PropertyChanged -= TimeSeriesXAxis_PropertyChanged;
+                if (ParentChart != null)
+                    ParentChart.PanOrZoomed -= ParentChart_PanOrZoomed;
                 _timeSeriesStylePresenter = value;
                 if (_timeSeriesStylePresenter == null) return;
-                // Handlers are added on every assignment and never removed here, so setting the
-                // presenter twice subscribes twice to both events.
                 _timeSeriesStylePresenter.TimeSeriesChartStyle.TimeSeriesXAxis.PropertyChanged +=
                     TimeSeriesXAxis_PropertyChanged;
                 ParentChart = TimeSeriesStylePresenter.ParentChart as ChartTimeSeries;
@@ -412,12 +415,15 @@ namespace LANNOLOR.Chart.TimeSeries.PropertyControls
         {
             // The dialog opens on the current model font; cancelling changes neither model nor
             // button.
-            FontDialog fontDialog = new FontDialog
+            Font font;
+            using (FontDialog fontDialog = new FontDialog
             {
                 Font = TimeSeriesStylePresenter.TimeSeriesChartStyle.TimeSeriesXAxis.LabelFont
-            };
-            if (fontDialog.ShowDialog() != DialogResult.OK) return;
-            Font font = fontDialog.Font;
+            })
+            {
+                if (fontDialog.ShowDialog() != DialogResult.OK) return;
+                font = fontDialog.Font;
+            }
             TimeSeriesStylePresenter.TimeSeriesChartStyle.TimeSeriesXAxis.LabelFont = font;
 
             // The new face and style are shown at the button's existing size, as UpdateControls
@@ -448,12 +454,15 @@ namespace LANNOLOR.Chart.TimeSeries.PropertyControls
 
         private void ButtonEditTitleFont_Properties_Click(object sender, EventArgs e)
         {
-            FontDialog fontDialog = new FontDialog
+            Font font;
+            using (FontDialog fontDialog = new FontDialog
             {
                 Font = TimeSeriesStylePresenter.TimeSeriesChartStyle.TimeSeriesXAxis.TitleFont
-            };
-            if (fontDialog.ShowDialog() != DialogResult.OK) return;
-            Font font = fontDialog.Font;
+            })
+            {
+                if (fontDialog.ShowDialog() != DialogResult.OK) return;
+                font = fontDialog.Font;
+            }
             TimeSeriesStylePresenter.TimeSeriesChartStyle.TimeSeriesXAxis.TitleFont = font;
 
             float sizeInPoints = ((ButtonEdit)sender).Font.Size;

@@ -33,10 +33,15 @@ namespace LANNOLOR.Chart.TimeSeries.PropertyControls
         public TimeSeriesStylePresenter TimeSeriesStylePresenter
         {
             get { return _timeSeriesStylePresenter; }
-            // The setter also runs for null; it then only clears the field and leaves the axis
-            // pages and event subscriptions as they were.
+            // The previous presenter's events are left first. The setter also runs for null; it
+            // then leaves the axis pages as they were.
             set
             {
+                if (_timeSeriesStylePresenter != null)
+                {
+                    _timeSeriesStylePresenter.TimeSeriesChartStyle.TimeSeriesStyleCollection.CollectionChanged -= TimeSeriesStyleCollection_CollectionChanged;
+                    _timeSeriesStylePresenter.TimeSeriesStyleCurrentChanged -= _timeSeriesStylePresenter_TimeSeriesStyleCurrentChanged;
+                }
                 _timeSeriesStylePresenter = value;
                 if (_timeSeriesStylePresenter == null)
                     return;
@@ -52,8 +57,6 @@ namespace LANNOLOR.Chart.TimeSeries.PropertyControls
 
                 // enable tabpages
                 _timeSeriesStylePresenter.TimeSeriesChartStyle.TimeSeriesStyleCollection.CollectionChanged += TimeSeriesStyleCollection_CollectionChanged;
-                // Each assignment adds another subscription; nothing here removes the handlers
-                // from a previous presenter.
                 _timeSeriesStylePresenter.TimeSeriesStyleCurrentChanged += _timeSeriesStylePresenter_TimeSeriesStyleCurrentChanged;
                 EnableTabPages();
             }
@@ -72,13 +75,15 @@ namespace LANNOLOR.Chart.TimeSeries.PropertyControls
         }
 
         /// <summary>
-        /// A handler is added to every style that becomes current, so a style made current twice
-        /// raises EnableTabPages twice per change.
+        /// A handler is added once to every style that becomes current.
         /// </summary>
         private void _timeSeriesStylePresenter_TimeSeriesStyleCurrentChanged(object sender, EventArgs e)
         {
             if (_timeSeriesStylePresenter.TimeSeriesStyleCurrent != null)
+            {
+                _timeSeriesStylePresenter.TimeSeriesStyleCurrent.PropertyChanged -= TimeSeriesStyleCurrent_PropertyChanged;
                 _timeSeriesStylePresenter.TimeSeriesStyleCurrent.PropertyChanged += TimeSeriesStyleCurrent_PropertyChanged;
+            }
 
             EnableTabPages();
         }
