@@ -213,9 +213,9 @@ namespace LANNOLOR.Chart.TimeSeries.PropertyControls
             dateEditXAxisValue.DateTime = timeSeriesLabel.PositionXDateTime;
             comboBoxEditYAxis.SelectedIndex = timeSeriesLabel.PositionYAxis;
             textEditYAxisValue.EditValue = timeSeriesLabel.PositionY;
-            // The Y value mask shows as many decimals as the labels of the label's axis; for
-            // example, a LabelDecimalCount of 3 gives "n3".
-            textEditYAxisValue.Properties.Mask.EditMask = string.Format("n{0}", _timeSeriesStylePresenter.TimeSeriesChartStyle.YAxisList[timeSeriesLabel.PositionYAxis].LabelDecimalCount);
+            // The Y value mask shows as many decimals as the labels of the label's axis (the
+            // first unless it is on the second); for example, a LabelDecimalCount of 3 gives "n3".
+            textEditYAxisValue.Properties.Mask.EditMask = string.Format("n{0}", _timeSeriesStylePresenter.TimeSeriesChartStyle.YAxisList[timeSeriesLabel.PositionYAxis == 1 ? 1 : 0].LabelDecimalCount);
             UpdateButtonUpDown();
         }
 
