@@ -80,14 +80,13 @@ namespace LANNOLOR.Chart.TimeSeries
                 // Overflow is tested against the working area of the screen under the mouse and
                 // clamped within it. For example, with the mouse at x 1700 and a working area from
                 // 0 to 1920, 1700 + 400 > 1920, so x becomes 1920 - 400 = 1520.
-                if (x + xPanel > Screen.GetWorkingArea(pos).Right)
+                System.Drawing.Rectangle scr = Screen.GetWorkingArea(pos);
+                if (x + xPanel > scr.Right)
                 {
-                    System.Drawing.Rectangle scr = Screen.GetWorkingArea(pos);
                     x = scr.Right - xPanel;
                 }
-                if (y + yPanel > Screen.GetWorkingArea(pos).Bottom)
+                if (y + yPanel > scr.Bottom)
                 {
-                    System.Drawing.Rectangle scr = Screen.GetWorkingArea(pos);
                     y = scr.Bottom - yPanel;       
                 }
 
