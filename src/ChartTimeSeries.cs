@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
-using System.Diagnostics;
 using System.Drawing;
 using System.Globalization;
 using System.Linq;
@@ -134,16 +133,14 @@ namespace LANNOLOR.Chart.TimeSeries
         }
         _timeSeriesChartStyle.YAxisList[0].TitleText = s.Trim(' ', del);
       }
+      if (!_timeSeriesChartStyle.YAxisList[1].TitleUserDefined)
       {
-        if (!_timeSeriesChartStyle.YAxisList[1].TitleUserDefined)
+        string s = string.Empty;
+        foreach (var u in unit1)
         {
-          string s = string.Empty;
-          foreach (var u in unit1)
-          {
-            s += string.Format("[{0}] {1} ", u, del);
-          }
-          _timeSeriesChartStyle.YAxisList[1].TitleText = s.Trim(' ', del);
+          s += string.Format("[{0}] {1} ", u, del);
         }
+        _timeSeriesChartStyle.YAxisList[1].TitleText = s.Trim(' ', del);
       }
     }
 
@@ -196,9 +193,6 @@ namespace LANNOLOR.Chart.TimeSeries
     public void UpdateChartStyle(TimeSeriesChartStyle timeSeriesChartStyle)
     {
       TimeSeriesChartStyle.Assign(timeSeriesChartStyle);
-
-      var sw = new Stopwatch();
-      sw.Start();
 
       // This event handler is the master of all other changes in the Properties.
       foreach (var info in timeSeriesChartStyle.GetType().GetProperties())
@@ -257,8 +251,6 @@ namespace LANNOLOR.Chart.TimeSeries
             TimeSeriesStylePresenter_TimeSeriesLabelCurrentChanged(label, new PropertyChangedEventArgs(info.Name));
         }
       }
-
-      sw.Stop();
     }
 
     /// <summary>
@@ -269,9 +261,6 @@ namespace LANNOLOR.Chart.TimeSeries
     /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
     public override void TsmiProperties_Click(object sender, EventArgs e)
     {
-      var sw = new Stopwatch();
-      sw.Start();
-
       // One presenter is built per request, and AssignPropertyChangedEvents replaces the stored
       // presenter with it.
       var stylePresenter = new TimeSeriesStylePresenter // Performance better not to have systemContext here
@@ -312,7 +301,6 @@ namespace LANNOLOR.Chart.TimeSeries
         break;
       }
       if (!found) fm.Show();
-      sw.Stop();
     }
 
     /// <summary>
@@ -345,8 +333,6 @@ namespace LANNOLOR.Chart.TimeSeries
     /// <param name="style">The style.</param>
     public void PlotTimeSeries(TimeSeriesData data, TimeSeriesStyle style)
     {
-      var sw = new Stopwatch();
-      sw.Start();
       // let's see if we have the current time series line
       var tsLine = FindTsLine(data);
       TimeSeriesStyle oldStyle = null;
@@ -396,7 +382,6 @@ namespace LANNOLOR.Chart.TimeSeries
       }
 
       Chart.AutoRepaint = true;
-      sw.Stop();
     }
 
     /// <summary>
@@ -589,10 +574,9 @@ namespace LANNOLOR.Chart.TimeSeries
 
         if (axis.TitleVisible && !string.IsNullOrEmpty(axis.TitleText)) // Done here for performance. If the axis labels are big, drawing the text slows the app very much
         {
-          var graphics = g;
           var titleFont = new ChartFont(tChart.Chart, axis.TitleFont);
-          graphics.Font = titleFont;
-          SizeF textSize = graphics.MeasureString(titleFont, axis.TitleText);
+          g.Font = titleFont;
+          SizeF textSize = g.MeasureString(titleFont, axis.TitleText);
           // The title is painted manually, rotated 90°, beyond the axis labels. The left title
           // sits 1.5 text heights outside the labels and the right one 0.5 outside. The vertical
           // position centres the text at half the chart's bottom edge.
@@ -600,15 +584,14 @@ namespace LANNOLOR.Chart.TimeSeries
           var yLabel = Chart.Bottom / 2 + (int)textSize.Width / 2; // Axis is at the Bottom
           if (axis.Name == "Y2")
             xLabel = tChart.Axes.Right.Position + tChart.Axes.Right.MaxLabelsWidth() + (int)(0.5 * textSize.Height);
-          graphics.RotateLabel(xLabel, yLabel, axis.TitleText, 90);
+          g.RotateLabel(xLabel, yLabel, axis.TitleText, 90);
         }
       }
 
       // Label annotations
       foreach (var label in TimeSeriesChartStyle.TimeSeriesLabelCollection.OrderByDescending(l => l.DrawingIndex))
       {
-        var property = label;
-        var tools = Chart.Tools.OfType<Annotation>().Where(a => a.Tag != null && (string)a.Tag == property.Id);
+        var tools = Chart.Tools.OfType<Annotation>().Where(a => a.Tag != null && (string)a.Tag == label.Id);
         IList<Annotation> annotations = tools as IList<Annotation> ?? tools.ToList();
         Annotation annotation;
         if (annotations.Any())
@@ -870,7 +853,7 @@ namespace LANNOLOR.Chart.TimeSeries
       }
     }
     #endregion YAxises
-    #region XAxsis
+    #region XAxis
 
     /// <summary>
     /// Handles the PropertyChanged event of the TimeSeriesStylePresenter.XAxis control.
@@ -1052,7 +1035,7 @@ namespace LANNOLOR.Chart.TimeSeries
           break;
       }
     }
-    #endregion XAxsis
+    #endregion XAxis
 
     #region Series
 
@@ -1216,13 +1199,12 @@ namespace LANNOLOR.Chart.TimeSeries
         e.Text = e.Text.Split('\n')[0];
         return;
       }
-      var start2 = DateTime.FromOADate(axis.Minimum);
-      var start2Rounded = Round(start2, timeSpan);
+      var startRounded = Round(start, timeSpan);
       var prev2 = DateTime.FromOADate(xPos - axis.CalcIncrement);
       var prev2Rounded = Round(prev2, timeSpan);
       // The second test repeats the check with span-based rounding against the axis start. If both
       // differences reach a whole step, the label also keeps only its time line.
-      if (start2Rounded - prev2Rounded >= timeSpan && start2 - prev2 >= timeSpan)
+      if (startRounded - prev2Rounded >= timeSpan && start - prev2 >= timeSpan)
         e.Text = e.Text.Split('\n')[0];
     }
 
