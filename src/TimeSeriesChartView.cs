@@ -74,13 +74,12 @@ namespace LANNOLOR.Chart.TimeSeries
             if (_propertyPanelNeverShown)
             {
                 System.Drawing.Point mousePos = Control.MousePosition;
-                System.Drawing.Point pos = new System.Drawing.Point(mousePos.X, Control.MousePosition.Y);
                 int xPanel = 400; int yPanel = 500;
-                int x = Control.MousePosition.X; int y = Control.MousePosition.Y;
+                int x = mousePos.X; int y = mousePos.Y;
                 // Overflow is tested against the working area of the screen under the mouse and
                 // clamped within it. For example, with the mouse at x 1700 and a working area from
                 // 0 to 1920, 1700 + 400 > 1920, so x becomes 1920 - 400 = 1520.
-                System.Drawing.Rectangle scr = Screen.GetWorkingArea(pos);
+                System.Drawing.Rectangle scr = Screen.GetWorkingArea(mousePos);
                 if (x + xPanel > scr.Right)
                 {
                     x = scr.Right - xPanel;
