@@ -18,7 +18,7 @@ namespace LANNOLOR.Chart.TimeSeries
         /// treated as missing and not drawn.
         /// </summary>
         private const double Floatmin = 3.3999998912590545E-38;
-        private readonly SeriesStyle _style;
+        private readonly TimeSeriesStyle _style;
         private readonly double _nullValue;
         private DataValueType _tstype;
         private int _oldX;
@@ -73,7 +73,7 @@ namespace LANNOLOR.Chart.TimeSeries
 
         public TimeSeriesStyle Style
         {
-            get { return _style as TimeSeriesStyle; }
+            get { return _style; }
         }
 
         public override void RefreshStyle()
