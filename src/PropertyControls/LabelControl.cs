@@ -226,9 +226,9 @@ namespace LANNOLOR.Chart.TimeSeries.PropertyControls
                 return;
             // A single label disables both buttons; the first row disables Up and the last row
             // disables Down.
-            var t = _timeSeriesStylePresenter.TimeSeriesChartStyle.TimeSeriesLabelCollection.IndexOf(timeSeriesLabel);
-            simpleButtonUp.Enabled = t > 0;
-            simpleButtonDown.Enabled = t < _timeSeriesStylePresenter.TimeSeriesChartStyle.TimeSeriesLabelCollection.Count - 1;
+            var index = _timeSeriesStylePresenter.TimeSeriesChartStyle.TimeSeriesLabelCollection.IndexOf(timeSeriesLabel);
+            simpleButtonUp.Enabled = index > 0;
+            simpleButtonDown.Enabled = index < _timeSeriesStylePresenter.TimeSeriesChartStyle.TimeSeriesLabelCollection.Count - 1;
         }
 
         private void BarButtonItemAdd_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)

@@ -744,10 +744,10 @@ namespace LANNOLOR.Chart.TimeSeries.PropertyControls
 			{
 				foreach (object o in e.NewItems)
 				{
-					TimeSeriesLabel timeSeriesStyle = o as TimeSeriesLabel;
-					if (timeSeriesStyle != null)
+					TimeSeriesLabel timeSeriesLabel = o as TimeSeriesLabel;
+					if (timeSeriesLabel != null)
 					{
-						timeSeriesStyle.PropertyChanged += TimeSeriesChartStyle_Property_PropertyChanged;
+						timeSeriesLabel.PropertyChanged += TimeSeriesChartStyle_Property_PropertyChanged;
 					}
 				}
 			}
